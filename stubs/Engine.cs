@@ -16,6 +16,8 @@ namespace UnityEngine
         internal static List<Object> pendingDestroy = new List<Object>();
         internal static bool inFrame;
         public static float frameTime = 0.02f;
+        /// <summary>Frames stepped so far; what is scheduled in a frame first runs in the next.</summary>
+        public static int frameCount;
         static HashSet<(Component, Component)> touching = new HashSet<(Component, Component)>();
         static Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
@@ -87,6 +89,7 @@ namespace UnityEngine
         {
             Flush();
             inFrame = true;
+            frameCount++;
             try
             {
                 Time.unscaledDeltaTime = dt;

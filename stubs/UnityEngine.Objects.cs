@@ -25,7 +25,7 @@ namespace UnityEngine
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public static implicit operator bool(Object o) { return o != null; }
-        public override bool Equals(object o) { return o is Object other ? this == other : o == null && destroyed; }
+        public override bool Equals(object o) { return o is Object other ? ReferenceEquals(this, other) : o == null && destroyed; }
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name; }
 
@@ -261,8 +261,8 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal class Routine { public MonoBehaviour owner; public string name; public Stack<IEnumerator> stack = new Stack<IEnumerator>(); public IEnumerator root; public object wait; public float left; }
-        internal class Call { public MonoBehaviour owner; public string name; public float left; }
+        internal class Routine { public MonoBehaviour owner; public string name; public int frame = Engine.frameCount; public Stack<IEnumerator> stack = new Stack<IEnumerator>(); public IEnumerator root; public object wait; public float left; }
+        internal class Call { public MonoBehaviour owner; public string name; public int frame = Engine.frameCount; public float left; }
         internal static List<Routine> routines = new List<Routine>();
         internal static List<Call> invokes = new List<Call>();
 
@@ -323,7 +323,7 @@ namespace UnityEngine
         {
             foreach (var c in invokes.ToList())
             {
-                if (!invokes.Contains(c)) continue;
+                if (!invokes.Contains(c) || c.frame == Engine.frameCount) continue;
                 c.left -= Time.deltaTime;
                 if (c.left > 0 || c.owner.destroyed) continue;
                 invokes.Remove(c);
@@ -331,7 +331,7 @@ namespace UnityEngine
             }
             foreach (var r in routines.ToList())
             {
-                if (!routines.Contains(r) || r.owner.destroyed) continue;
+                if (!routines.Contains(r) || r.owner.destroyed || r.frame == Engine.frameCount) continue;
                 if (r.wait is WaitForSecondsRealtime) r.left -= Time.unscaledDeltaTime;
                 else if (r.wait is WaitForSeconds) r.left -= Time.deltaTime;
                 if (r.left > 0) continue;
