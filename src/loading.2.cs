@@ -115,10 +115,11 @@ public class loading : MonoBehaviour
 
     public void ambulance3TweenEnd()
     {
-        // The final stage stops only the child rotations. ambulance3's own movement is not
-        // touched.
+        // The final stage stops only the child rotations (ambulance3's own movement is not
+        // touched), then hands on to the reception scene.
         ambulance3.transform.GetChild(0).GetComponent<TweenRotation>().enabled = false;
         ambulance3.transform.GetChild(1).GetComponent<TweenRotation>().enabled = false;
+        SceneManager.LoadScene(4);
     }
 
 
