@@ -325,7 +325,7 @@ namespace UnityEngine
             {
                 if (!invokes.Contains(c) || c.frame == Engine.frameCount) continue;
                 c.left -= Time.deltaTime;
-                if (c.left > 0 || c.owner.destroyed) continue;
+                if (c.left > 1e-4f || c.owner.destroyed) continue;
                 invokes.Remove(c);
                 Engine.Send(c.owner, c.name);
             }
@@ -334,7 +334,7 @@ namespace UnityEngine
                 if (!routines.Contains(r) || r.owner.destroyed || r.frame == Engine.frameCount) continue;
                 if (r.wait is WaitForSecondsRealtime) r.left -= Time.unscaledDeltaTime;
                 else if (r.wait is WaitForSeconds) r.left -= Time.deltaTime;
-                if (r.left > 0) continue;
+                if (r.left > 1e-4f) continue;
                 Advance(r);
             }
         }
