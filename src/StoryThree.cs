@@ -137,7 +137,7 @@ public class StoryThree : BaseMenu
         if (stripSix.fillAmount == 1f)
         {
             CancelInvoke("StripFiveAppear");
-            // Waits 1 s before MoveToMainMenu, which has an empty body here.
+            // Waits 1 s before MoveToMainMenu.
             Invoke("MoveToMainMenu", 1f);
         }
         else
@@ -148,6 +148,7 @@ public class StoryThree : BaseMenu
     }
     public void MoveToMainMenu()
     {
+        Singleton<MenuManager>.Instance.PushMenu(Game_Manager.GameState.MainMenuScene);
     }
 
     public void MoveToStart()
