@@ -37,9 +37,11 @@ public class CharacterSelection : BaseMenu
 	public GameObject buttonVideo;
 
 	private void OnEnable (){
+		ConsoliAds.onRewardedVideoAdCompletedEvent += OnGiveReward;
 	}
 
 	private void OnDisable (){
+		ConsoliAds.onRewardedVideoAdCompletedEvent -= OnGiveReward;
 	}
 
 	/// <summary>
@@ -237,6 +239,7 @@ public class CharacterSelection : BaseMenu
 	}
 
 	public void OnVideoYesButtonPress (){
+		ConsoliAds.Instance.ShowRewardedVideo(2);
 	}
 
 	public void OnVideoNoButtonPress (){
