@@ -86,6 +86,7 @@ public class StartGameScene : BaseMenu {
 	public override void OnBackBtnPress () {
 		if (PlayerPrefs.GetInt ("RemoveAds") == 0) {
 		}
+		Singleton<MenuManager>.Instance.PushMenu(Game_Manager.GameState.ExitPopUp);
 	}
 	#endregion
 }
