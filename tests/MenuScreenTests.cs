@@ -44,6 +44,7 @@ public class MenuScreenTests : EngineTest
         var quit = Menu<QuitPopUp>(S.QuitPopUp);
         var exit = Menu<ExitPopUp>(S.ExitPopUp);
         var rate = Menu<RateUs>(S.RateUs);
+        // RateUS and PauseMenu have no state named after them: free ones serve.
         var rate2 = Menu<RateUS>(S.ExitPanel);
         var pause = Menu<PauseMenu>(S.GamePlayScene);
         var effect = Make.Panel("LevelCompleted");
@@ -57,6 +58,9 @@ public class MenuScreenTests : EngineTest
         gm.PurchaseSuccessfullEvent("com.cosmetic.coins", "com.cosmetic.coins", 1);
         Assert.Equal(0, PlayerPrefs.GetInt("RemoveAds"));
         gm.PurchaseSuccessfullEvent("com.cosmetic.removeads", "com.cosmetic.removeads", 1);
+        Assert.Equal(1, PlayerPrefs.GetInt("RemoveAds"));
+        PlayerPrefs.SetInt("RemoveAds", 0);
+        gm.RestorePurchaseSuccessfullEvent("com.cosmetic.removeads", "com.cosmetic.removeads", 1);
         Assert.Equal(1, PlayerPrefs.GetInt("RemoveAds"));
 
         Escape();
