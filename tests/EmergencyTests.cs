@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -51,5 +52,156 @@ public class EmergencyTests : EngineTest
 
         Engine.Do(em.timesUp);
         Assert.True(em.levelFailPanel.activeSelf);
+    }
+
+    static void ZeroStatics(params System.Type[] types)
+    {
+        foreach (var f in types.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public)))
+            if (f.FieldType == typeof(int) || f.FieldType == typeof(float)) f.SetValue(null, System.Convert.ChangeType(0, f.FieldType));
+    }
+
+    /// <summary>Targets along a row, each with its "done" child; only the first can be hit.</summary>
+    static GameObject[] Targets(float y, params string[] tags)
+    {
+        return tags.Select((tag, i) =>
+        {
+            var t = new GameObject(tag + i) { tag = tag };
+            t.AddComponent<Image>();
+            t.AddComponent<BoxCollider2D>().enabled = i == 0;
+            t.transform.position = new Vector3(3 * i + 3, y, 0);
+            new GameObject("done").transform.SetParent(t.transform);
+            t.transform.GetChild(0).gameObject.SetActive(false);
+            return t;
+        }).ToArray();
+    }
+
+    static GameObject Tool<T>(string name, float y, int tweens = 1) where T : Component
+    {
+        var go = new GameObject(name);
+        go.AddComponent<Image>();
+        go.AddComponent<BoxCollider2D>();
+        go.transform.position = new Vector3(-20, y, 0);
+        for (int i = 0; i < tweens; i++) Make.Tween<TweenPosition>(go).to = new Vector3(-50, y, 0);
+        go.AddComponent<T>();
+        return go;
+    }
+
+    static void Move(GameObject tool, GameObject onto)
+    {
+        tool.transform.position = onto.transform.position;
+        Engine.Step();
+    }
+
+    /// <summary>Target k of n is done (a thorn plucked, else its mark shown): bar at k/n, hand k-1
+    /// gone, hand and collider k on.</summary>
+    void Done(int bar, int k, int n, GameObject[] hands, GameObject[] targets)
+    {
+        Assert.Equal((float)k / n, gh.statusBars[bar].GetComponent<Image>().fillAmount, 4);
+        Assert.True(targets[k - 1].tag == "Thron" ? !targets[k - 1].activeSelf : targets[k - 1].transform.GetChild(0).gameObject.activeSelf);
+        Assert.False(hands[k - 1].activeSelf);
+        if (k < n) Assert.True(hands[k].activeSelf && targets[k].GetComponent<BoxCollider2D>().enabled);
+    }
+
+    void Finished(GameObject tool, int count)
+    {
+        Assert.Equal(count, GameHandler.toolCounter);
+        Engine.Run(1.1f);
+        Assert.Equal(-50, tool.GetComponentInParent<TweenPosition>().transform.position.x);
+        Assert.Equal(count == 6, gh.danger.activeSelf);
+    }
+
+    [Fact]
+    public void H9()
+    {
+        ZeroStatics(typeof(GameHandler), typeof(HandsHolder), typeof(plucker), typeof(ShampooBrush), typeof(bandage),
+            typeof(spray), typeof(iceBag), typeof(sandBag));
+        BuildHandler(7);
+        foreach (var f in new[] { gh.faceExpression, gh.faceExpression2, gh.faceExpression3, gh.faceExpression4 })
+            f.AddComponent<SpriteAnimation>();
+        foreach (var g in gh.statusBarsParents.Concat(gh.guideHolder)) g.SetActive(true);
+        var hh = Make.With<HandsHolder>();
+
+        var thorns = hh.PluckerThrons = Targets(20, "Thron", "Thron", "Thron", "Thron", "Thron");
+        var pl = Tool<plucker>("plucker", 20);
+        pl.GetComponent<plucker>().throns = thorns;
+        var tray = pl.GetComponent<plucker>().trayCollector = new GameObject("tray") { tag = "TrayCollector" };
+        tray.AddComponent<BoxCollider2D>();
+        Make.Tween<TweenPosition>(tray).from = tray.GetComponent<TweenPosition>().to = tray.transform.position = new Vector3(-10, 20, 0);
+        new GameObject("thorn").transform.SetParent(tray.transform);
+
+        var blood = hh.ScissorThrons = Targets(30, "Blood", "Blood", "Blood", "Blood");
+        var brush = Tool<ShampooBrush>("brush", 30);
+        new GameObject("foam").AddComponent<Image>().transform.SetParent(brush.transform);
+        var cuts = hh.BandageThrons = Targets(40, "Bandage", "Bandage", "Bandage", "Bandage");
+        var band = Tool<bandage>("bandage", 40);
+        var spots = hh.SprayThrons = Targets(50, "spray", "spray", "spray");
+        var sp = Tool<spray>("spray", 50, 0);
+        sp.transform.SetParent(new GameObject("sprayHolder").transform);
+        Make.Tween<TweenPosition>(sp.transform.parent.gameObject).to = new Vector3(-50, 0, 0);
+        var ice = hh.IceThrons = Targets(60, "ice", "ice1");
+        var bag = Tool<iceBag>("iceBag", 60, 5);
+        var sand = hh.SandThrons = Targets(70, "SandBag", "SandBag1");
+        var sb = Tool<sandBag>("sandBag", 70, 5);
+        foreach (var (tool, t) in new[] { (bag, ice), (sb, sand) })
+        {
+            tool.AddComponent<UIDragObject>();
+            for (int i = 0; i < 2; i++)
+            {
+                var tw = tool.GetComponents<TweenPosition>()[i + 1];
+                tw.from = tw.to = t[i].transform.position;
+            }
+        }
+        Engine.Step();
+
+        Engine.Do(hh.pluckerFirstHand);
+        for (int k = 1; k <= 5; k++)
+        {
+            Move(pl, thorns[k - 1]);
+            Assert.False(tray.transform.GetChild(0).gameObject.activeSelf);
+            Move(pl, tray);
+            Assert.True(tray.transform.GetChild(0).gameObject.activeSelf);
+            Done(0, k, 5, hh.PluckerHands, thorns);
+        }
+        Finished(pl, 1);
+
+        Engine.Do(hh.scissorFirstHand);
+        for (int k = 1; k <= 4; k++)
+        {
+            for (int touch = 0; touch < 4; touch++)
+            {
+                Move(brush, blood[k - 1]);
+                Move(brush, tray);
+            }
+            Assert.True(blood[k - 1].GetComponent<Image>().color.a <= 0);
+            Done(1, k, 4, hh.ScissorHands, blood);
+            Engine.Run(1.6f);
+        }
+        Finished(brush, 2);
+
+        Engine.Do(hh.BandageFirstHand);
+        for (int k = 1; k <= 4; k++)
+        {
+            Move(band, cuts[k - 1]);
+            Done(2, k, 4, hh.BandageHands, cuts);
+            Engine.Run(1.6f);
+        }
+        Finished(band, 3);
+
+        foreach (var (tool, t, bar, hands, first) in new[] {
+            (sp, spots, 3, hh.SprayHands, (System.Action)hh.SprayFirstHand),
+            (bag, ice, 4, hh.IceHands, hh.IceFirstHand),
+            (sb, sand, 5, hh.SandHands, hh.SandFirstHand) })
+        {
+            Engine.Do(first);
+            for (int k = 1; k <= t.Length; k++)
+            {
+                Move(tool, t[k - 1]);
+                Engine.Run(2.1f);
+                Done(bar, k, t.Length, hands, t);
+            }
+            Finished(tool, bar + 1);
+        }
+        Assert.True(gh.oxygenMask.activeSelf && gh.handHolder[6].activeSelf);
+        Assert.DoesNotContain(gh.statusBarsParents.Concat(gh.guideHolder), g => g.activeSelf);
     }
 }
