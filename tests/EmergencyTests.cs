@@ -204,4 +204,86 @@ public class EmergencyTests : EngineTest
         Assert.True(gh.oxygenMask.activeSelf && gh.handHolder[6].activeSelf);
         Assert.DoesNotContain(gh.statusBarsParents.Concat(gh.guideHolder), g => g.activeSelf);
     }
+
+    [Fact]
+    public void H10()
+    {
+        string[] surgery = { "GamePlayHead", "GamePlayNose", "GamePlayFoot", "GamePlayHand" };
+        int[] buildIndex = { 6, 5, 7, 8 };
+        for (int i = 0; i < 4; i++) SceneManager.Register(surgery[i], buildIndex[i], () => { });
+        Emergency em = null;
+        OxygenMask mask = null;
+        GameObject spot = null, machine = null;
+        GameObject[] fractures = null;
+        SceneManager.Register("GamePlayReceptionAndEmergency", 4, () =>
+        {
+            BuildHandler(7);
+            em = Make.With<Emergency>();
+            mask = Make.With<OxygenMask>();
+            mask.gameObject.AddComponent<UIDragObject>();
+            mask.gameObject.AddComponent<Animator>().enabled = false;
+            Make.Tween<TweenPosition>(mask.gameObject).from = mask.transform.position = new Vector3(-10, 0, 0);
+            spot = new GameObject("maskSpot") { tag = "OxygenMaskCollider" };
+            spot.AddComponent<BoxCollider2D>().transform.position = new Vector3(10, 0, 0);
+            gh.danger.SetActive(true);
+            gh.handHolder[6].SetActive(true);
+            gh.Xray.AddComponent<SpriteAnimation>();
+            gh.skeleton = new Sprite();
+            machine = gh.XrayMachine;
+            machine.AddComponent<BoxCollider2D>().enabled = false;
+            machine.AddComponent<XrayNoise>();
+            machine.AddComponent<CollisionForRedDot>();
+            fractures = new[] { "ArmSurgery", "ArmSurgery2", "ArmSurgery3", "ArmSurgery4" }.Select((tag, i) =>
+            {
+                var f = new GameObject(tag) { tag = tag };
+                f.AddComponent<BoxCollider2D>().transform.position = new Vector3(3 * i, 10, 0);
+                return f;
+            }).ToArray();
+        });
+
+        for (int i = 0; i < 4; i++)
+        {
+            PlayerPrefs.SetInt("CharacterIndex", i);
+            SceneManager.LoadScene(4);
+            Engine.Step();
+            if (i == 0)
+            {
+                Move(mask.gameObject, spot);
+                Assert.True(gh.oxygen.activeSelf && mask.GetComponent<Animator>().enabled);
+                Assert.False(gh.danger.activeSelf || gh.handHolder[6].activeSelf || mask.GetComponent<UIDragObject>().enabled);
+                Engine.Run(5f);
+                Assert.False(gh.oxygen.activeSelf || mask.GetComponent<Animator>().enabled);
+                Engine.Run(2.9f);
+                Assert.Equal(-10, mask.transform.position.x);
+                Assert.False(machine.activeSelf);
+                Engine.Run(0.2f);
+            }
+            else Engine.Do(() => machine.SetActive(true));
+            Assert.True(machine.activeSelf);
+            Engine.Run(1.4f);
+            Assert.False(machine.GetComponent<BoxCollider2D>().enabled);
+            Engine.Run(0.2f);
+            Assert.Same(gh.skeleton, gh.Xray.GetComponent<Image>().sprite);
+            Assert.False(gh.Xray.GetComponent<SpriteAnimation>().enabled);
+            Assert.True(machine.GetComponent<BoxCollider2D>().enabled);
+
+            var dot = new[] { gh.redDot, gh.redDot2, gh.redDot3, gh.redDot4 }[i];
+            Move(machine, fractures[(i + 1) % 4]);
+            Assert.False(dot.activeSelf);
+            Move(machine, fractures[i]);
+            Assert.True(dot.activeSelf);
+            Assert.False(machine.GetComponent<BoxCollider2D>().enabled);
+            Engine.Run(2.9f);
+            Assert.False(em.recomendation.activeSelf);
+            Engine.Run(0.2f);
+            Assert.True(em.recomendation.activeSelf);
+            Engine.Run(2.4f);
+            Assert.False(mask.operationTheatre.activeSelf);
+            Engine.Run(0.2f);
+            Assert.True(mask.operationTheatre.activeSelf && mask.otBgExtra.activeSelf);
+            Engine.Run(4.5f);
+            Assert.Equal(i + 1, ConsoliAds.calls.Count(c => c == "ShowInterstitial(1)"));
+            Assert.Equal(buildIndex[i], SceneManager.GetActiveScene().buildIndex);
+        }
+    }
 }
