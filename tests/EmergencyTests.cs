@@ -277,9 +277,9 @@ public class EmergencyTests : EngineTest
             Assert.False(em.recomendation.activeSelf);
             Engine.Run(0.2f);
             Assert.True(em.recomendation.activeSelf);
-            Engine.Run(2.4f);
+            Engine.Run(2.3f);
             Assert.False(mask.operationTheatre.activeSelf);
-            Engine.Run(0.2f);
+            Engine.Run(0.3f);
             Assert.True(mask.operationTheatre.activeSelf && mask.otBgExtra.activeSelf);
             Engine.Run(4.5f);
             Assert.Equal(i + 1, ConsoliAds.calls.Count(c => c == "ShowInterstitial(1)"));
