@@ -192,4 +192,60 @@ public class SurgeryTests : EngineTest
         Surgery(8);
         Assert.True(handBandage.activeSelf);
     }
+    [Fact]
+    public void H12()
+    {
+        bandagWrap roller = null;
+        vien vein = null;
+        GameObject mid = null;
+        var wraps = new Image[4];
+        SceneManager.Register("GamePlayMedia", 9, () => { });
+        SceneManager.Register("GamePlayHand", 8, () =>
+        {
+            roller = Make.With<bandagWrap>();
+            roller.gameObject.AddComponent<BoxCollider2D>();
+            roller.hand[0].SetActive(true);
+            for (int i = 0; i < 4; i++)
+            {
+                var go = new GameObject("wrap" + i) { tag = "wrap" };
+                go.transform.position = new Vector3(10 * (i + 1), 0, 0);
+                go.AddComponent<BoxCollider2D>();
+                (wraps[i] = go.AddComponent<Image>()).fillAmount = 0;
+            }
+            vein = Make.With<vien>();
+            vein.transform.position = new Vector3(0, -10, 0);
+            vein.gameObject.AddComponent<BoxCollider2D>();
+            var tween = Make.Tween<TweenPosition>(vein.gameObject);
+            tween.from = new Vector3(0, -20, 0);
+            tween.to = new Vector3(0, -30, 0);
+            mid = new GameObject("Mid") { tag = "MidCollider" };
+            mid.transform.position = tween.from;
+            mid.AddComponent<BoxCollider2D>();
+            var high = new GameObject("High") { tag = "VienHigh" };
+            high.transform.position = tween.to;
+            high.AddComponent<BoxCollider2D>();
+        });
+        SceneManager.LoadScene(8);
+        Engine.Step();
+
+        vein.transform.position = mid.transform.position;
+        Engine.Step();
+        Assert.False(mid.activeSelf);
+        Assert.True(vein.GetComponent<TweenPosition>().enabled);
+        Engine.Run(1.1f);
+        Assert.True(vein.tray.activeSelf);
+
+        for (int i = 0; i < 4; i++)
+        {
+            roller.transform.position = wraps[i].transform.position;
+            Engine.Run(0.1f);
+            if (i == 0) Assert.Equal(0.2f, wraps[0].fillAmount, 3);
+            Engine.Run(0.3f);
+            if (i == 3) break;
+            Assert.Equal(1f, wraps[i].fillAmount);
+            Assert.False(roller.hand[i].activeSelf);
+            Assert.True(roller.hand[i + 1].activeSelf);
+        }
+        Assert.Equal(9, SceneManager.GetActiveScene().buildIndex);
+    }
 }
