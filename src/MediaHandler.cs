@@ -124,7 +124,7 @@ public class MediaHandler : MonoBehaviour {
     {
         
         _SoundManager.Instance.watchVideoCounter = 8;
-        
+        RewardedVideoManger.instance.Show();
     }
 
 }

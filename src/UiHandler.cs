@@ -350,5 +350,6 @@ public class UiHandler : MonoBehaviour
 
     {
         _SoundManager.Instance.watchVideoCounter = 4;
+        RewardedVideoManger.instance.Show();
     }
 }
