@@ -143,4 +143,136 @@ public class LevelEndTests : EngineTest
         Assert.Contains("SURGERY COMPLETE", Debug.logs);
         Assert.Equal(9, SceneManager.GetActiveScene().buildIndex);
     }
+
+    MediaHandler media;
+    UiHandler ui;
+
+    void Sound()
+    {
+        sm = new GameObject("SoundManager").AddComponent<_SoundManager>();
+        Engine.Step();
+    }
+
+    [Fact]
+    public void H14()
+    {
+        Sound();
+        PlayerPrefs.SetInt("CharacterIndex", 2);
+        PlayerPrefs.SetInt("Iodine", 1);
+        SceneManager.Register("GamePlayMedia", 9, () =>
+        {
+            Make.With<RewardedVideoManger>();
+            ui = Make.With<UiHandler>();
+            media = Make.With<MediaHandler>();
+        });
+        SceneManager.LoadScene(9);
+        Engine.Step();
+        Assert.True(media.characters[2].activeSelf);
+        Assert.Contains("Sound 2", Debug.logs);
+
+        // With a video: 5 s later the first missing tool (scissor) is offered; the video grants it.
+        Engine.Do(media.complete);
+        Engine.Run(4.9f);
+        Assert.False(media.watchVideoPanel.activeSelf);
+        Engine.Run(0.2f);
+        Assert.True(media.watchVideoPanel.activeSelf);
+        Assert.True(media.upgradedToolImages[1].activeSelf);
+        Assert.False(media.upgradedToolImages[0].activeSelf);
+        Engine.Do(media.watchVideo);
+        Assert.Contains("ShowRewardedVideo(2)", ConsoliAds.calls);
+        Assert.Equal(1, PlayerPrefs.GetInt("Scissor"));
+        Assert.True(media.congratsPanel.activeSelf);
+        Assert.False(ui.levelWinPanel.activeSelf);
+
+        // Without a video: the level is won.
+        ConsoliAds.videoAvailable = false;
+        SceneManager.LoadScene(9);
+        Engine.Step();
+        Engine.Do(media.complete);
+        Engine.Run(5.1f);
+        Assert.False(media.watchVideoPanel.activeSelf);
+        Assert.True(ui.levelWinPanel.activeSelf);
+        Assert.Equal(new[] { "Complete Level2 Complete" }, GameAnalyticsSDK.GameAnalytics.events);
+    }
+
+    [Fact]
+    public void H15()
+    {
+        Sound();
+        PlayerPrefs.SetInt("CharacterIndex", 3);
+        PlayerPrefs.SetInt("Iodine", 1);
+        PlayerPrefs.SetInt("Stich", 1);
+        NoseSurgery nose = null;
+        SceneManager.Register("MainMenu", 1, () => { });
+        SceneManager.Register("GamePlayNose", 5, () =>
+        {
+            new GameObject("GameManager").AddComponent<Game_Manager>();
+            Make.With<RewardedVideoManger>();
+            nose = Make.With<NoseSurgery>();
+            ht = Make.With<HairTransplant>();
+            foreach (var t in new[] { nose.iodine2, nose.scissor2, nose.stitchesTool2, ht.iodine2, ht.scissor2, ht.needle2 })
+                t.AddComponent<BoxCollider2D>().enabled = false;
+            foreach (var l in nose.locks) l.SetActive(true);
+            foreach (var l in ht.locks) l.SetActive(true);
+            ui = Make.With<UiHandler>();
+        });
+        SceneManager.LoadScene(5);
+        Engine.Step();
+
+        // Start unlocked the nose tools whose pref is 1; the head pass does the same with its indices.
+        Assert.False(nose.locks[0].activeSelf);
+        Assert.True(nose.locks[1].activeSelf);
+        Assert.False(nose.locks[4].activeSelf);
+        Assert.True(nose.stitchesTool2.GetComponent<BoxCollider2D>().enabled);
+        Assert.False(nose.scissor2.GetComponent<BoxCollider2D>().enabled);
+        Engine.Do(ui.lockUnlockToolsHeadSurgery);
+        Assert.False(ht.locks[3].activeSelf);
+        Assert.True(ht.locks[1].activeSelf);
+        Assert.True(ht.needle2.GetComponent<BoxCollider2D>().enabled);
+
+        // Pause: time 0 and an interstitial the first time only; resume and play restore time.
+        Engine.Do(ui.pauseButton);
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(ui.pausePanel.activeSelf);
+        Engine.Do(ui.resume);
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(ui.pausePanel.activeSelf);
+        Engine.Do(ui.pauseButton);
+        Assert.Single(ConsoliAds.calls, "ShowInterstitial(1)");
+        PlayerPrefs.SetInt("Boost", 1);
+        Engine.Do(ui.play);
+        Assert.Equal(2, Time.timeScale);
+
+        // Win: analytics and the rate panel until rated.
+        Engine.Do(ui.levelWin);
+        Assert.True(ui.rateUsPanel.activeSelf);
+        Engine.Do(ui.yes);
+        Assert.Equal(1, PlayerPrefs.GetInt("rate"));
+        Assert.Single(Application.openedURLs);
+        Engine.Do(ui.levelWin);
+        Assert.False(ui.rateUsPanel.activeSelf);
+        Assert.True(ui.levelWinPanel.activeSelf);
+
+        // The watch buttons show the video with their codes (the manager is off: no reward runs).
+        RewardedVideoManger.instance.enabled = false;
+        var codes = new List<int>();
+        ConsoliAds.onRewardedVideoAdCompletedEvent += () => codes.Add(sm.watchVideoCounter);
+        Engine.Do(ui.watchVideo);
+        Engine.Do(ui.watchVideoUpgradeTools);
+        Engine.Do(ui.watchVideoUpgradeToolsHeadSurgery);
+        Engine.Do(ui.watchVideoBoosters);
+        Engine.Do(ui.watchVideoSpecial);
+        Assert.Equal(new[] { 1, 2, 3, 5, 4 }, codes);
+
+        // Home: counters zeroed, analytics, the main menu.
+        GameHandler.toolCounter = 3;
+        ShampooBrush.bubleCounter = 2;
+        Engine.Do(ui.home);
+        Engine.Step();
+        Assert.Equal(0, GameHandler.toolCounter);
+        Assert.Equal(0, ShampooBrush.bubleCounter);
+        Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(new[] { "Complete Level3 Complete", "Complete Level3 Complete", "Fail Level3 Quit" },
+            GameAnalyticsSDK.GameAnalytics.events);
+    }
 }
