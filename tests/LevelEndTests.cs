@@ -275,4 +275,111 @@ public class LevelEndTests : EngineTest
         Assert.Equal(new[] { "Complete Level3 Complete", "Complete Level3 Complete", "Fail Level3 Quit" },
             GameAnalyticsSDK.GameAnalytics.events);
     }
+
+    [Fact]
+    public void H16()
+    {
+        Sound();
+        PlayerPrefs.SetInt("CharacterIndex", 1);
+        UpgradedTools first = null, ut = null;
+        RewardedVideoManger rvm = null;
+        Character_Selection patients = null;
+        NoseSurgery nose = null;
+        ExitScript exit = null;
+        ReceptionHandler reception = null;
+        Emergency emergency = null;
+        TimeManager timer = null;
+        SceneManager.Register("GamePlayHead", 6, () =>
+        {
+            new GameObject("GameManager").AddComponent<Game_Manager>();
+            ut = Make.With<UpgradedTools>();
+            ut.iodine = new Sprite();
+            ut.scissor = new Sprite();
+            rvm = Make.With<RewardedVideoManger>();
+            ui = Make.With<UiHandler>();
+            patients = Make.With<Character_Selection>();
+            nose = Make.With<NoseSurgery>();
+            ht = Make.With<HairTransplant>();
+            foreach (var t in new[] { nose.iodine2, ht.iodine2, ht.scissor2 }) t.AddComponent<BoxCollider2D>();
+            exit = Make.With<ExitScript>();
+            reception = Make.With<ReceptionHandler>();
+            Make.With<TextGenerator>().customers = new mystring[4];
+            emergency = Make.With<Emergency>();
+            media = Make.With<MediaHandler>();
+            timer = Make.With<TimeManager>();
+            timer.timeText = new Text[6];
+            timer.timeText[5] = new GameObject("time").AddComponent<Text>();
+            Make.With<HeadHandler>();
+        });
+        SceneManager.LoadScene(6);
+        Engine.Step();
+        first = ut;
+        Assert.Contains("LoadRewarded(2)", ConsoliAds.calls);
+        void Reward(int code)
+        {
+            sm.watchVideoCounter = code;
+            Engine.Do(rvm.Show);
+        }
+
+        patients.videoLock[0].SetActive(true);
+        Reward(1);
+        Assert.Equal(1, PlayerPrefs.GetInt("Character1"));
+        Assert.Equal(1, PlayerPrefs.GetInt("VideoLock1"));
+        Assert.False(patients.videoLock[0].activeSelf);
+
+        nose.iodine2.SetActive(true);
+        Reward(2);
+        Assert.Same(ut.iodine, nose.iodine2.GetComponent<Image>().sprite);
+        Assert.Equal(1, PlayerPrefs.GetInt("Iodine"));
+
+        ht.scissor2.SetActive(true);
+        Reward(3);
+        Assert.Same(ut.scissor, ht.scissor2.GetComponent<Image>().sprite);
+        Assert.Equal(1, PlayerPrefs.GetInt("Scissor"));
+        Assert.False(ht.locks[1].activeSelf);
+
+        exit.specialOfferPanel.SetActive(true);
+        Reward(4);
+        Assert.Equal(1, PlayerPrefs.GetInt("Cutter"));
+        Assert.True(exit.congratsPanel.activeSelf);
+        Assert.False(exit.specialOfferPanel.activeSelf);
+
+        Reward(5);
+        Assert.Equal(1, PlayerPrefs.GetInt("Boost"));
+        Assert.Equal(2, Time.timeScale);
+
+        reception.boosterButton.SetActive(true);
+        Reward(6);
+        Assert.Equal(1, PlayerPrefs.GetInt("ReceptionBooster"));
+        Assert.False(reception.boosterButton.activeSelf);
+
+        emergency.boosterButton.SetActive(true);
+        Reward(7);
+        Assert.Equal(0.5f, sm.shampooAlpha);
+        Assert.Equal(1f, sm.iceAlpha);
+        Assert.Equal(1, PlayerPrefs.GetInt("EmergencyBooster"));
+        Assert.False(emergency.boosterButton.activeSelf);
+
+        Reward(8);
+        Assert.Equal(1, PlayerPrefs.GetInt("Clipper"));
+        Assert.True(media.congratsPanel.activeSelf);
+
+        HeadHandler._instance.moreTimeRewardedVideoPanel.SetActive(true);
+        Reward(9);
+        Assert.Equal(30, HeadHandler._instance.headSurgeryTime);
+        Assert.Equal("29", timer.timeText[5].text);
+        Assert.False(HeadHandler._instance.moreTimeRewardedVideoPanel.activeSelf);
+
+        // A disabled manager grants nothing.
+        rvm.enabled = false;
+        Reward(7);
+        Assert.Equal(0.5f, sm.shampooAlpha);
+
+        // The first UpgradedTools survives the reload; the scene's new copy is destroyed.
+        SceneManager.LoadScene(6);
+        Engine.Step();
+        Assert.True(first != null);
+        Assert.Same(first, UpgradedTools._instance);
+        Assert.True(ut == null);
+    }
 }
