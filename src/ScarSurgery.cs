@@ -547,7 +547,9 @@ public class ScarSurgery : BaseMenu {
 	#endregion
 	#region OnBackButtonPressed
 	public override void OnBackBtnPress () {
+		Time.timeScale = 0f;
 		if (!report.activeSelf) {
+			MenuManager.Instance.PushMenu(Game_Manager.GameState.QuitPopUp);
 		}
 		
 	}
