@@ -290,4 +290,72 @@ public class MiniLevelTests : EngineTest
         Engine.Run(1f);
         Assert.Equal(new Vector3(5, 0, 0), keeper.transform.position);
     }
+
+    [Fact]
+    public void M9()
+    {
+        var m = Make.With<MainActivities>();
+        m.TimerText = Txt("timer");
+        m.CoinsText = Txt("coins");
+        m.CustomerText = Txt("customer");
+        m.FailToEarnedCoins = Txt("failCoins");
+        var bar = m.TimeBarImage.GetComponent<Image>();
+        bar.transform.SetParent(Make.Panel("barFrame").transform);
+        Make.Panel("fill").transform.SetParent(bar.transform);
+        Make.Tween<TweenScale>(bar.gameObject);
+        PlayerPrefs.SetInt("Score", 40);
+        Engine.Step();
+        Assert.Equal("40", m.CoinsText.GetComponent<Text>().text);
+        Assert.Equal("1", m.CustomerText.GetComponent<Text>().text);
+
+        // The first activity starts the clock and shows the time bar.
+        Engine.Do(m.OnCustomerActivity);
+        Assert.True(bar.gameObject.activeInHierarchy);
+        Engine.Run(2.1f);
+        Assert.Equal("00:1", m.TimerText.GetComponent<Text>().text);
+
+        // Pause stops time, so the clock stands still.
+        Engine.Do(m.PauseButtonPressed);
+        Engine.Run(2f);
+        Assert.Equal(0, Time.timeScale);
+        Assert.Equal("00:1", m.TimerText.GetComponent<Text>().text);
+        Time.timeScale = 1;
+
+        // An empty bar offers the second chance once; CompleteReward refills it to 0.7.
+        bar.fillAmount = 0;
+        Engine.Step();
+        Assert.True(m.RewardedPanel.activeSelf);
+        Engine.Do(m.CompleteReward);
+        Assert.Equal(0.7f, bar.fillAmount);
+        Assert.True(bar.transform.GetChild(0).gameObject.activeSelf && bar.GetComponent<TweenScale>().enabled);
+        Assert.False(m.RewardedPanel.activeSelf);
+        m.Panels[0].SetActive(true);
+        bar.fillAmount = 0;
+        Engine.Step();
+        Assert.False(m.RewardedPanel.activeSelf || m.Panels[0].activeSelf);
+        Assert.True(m.LevelFailedWindow.activeSelf);
+        Assert.Equal("Earned Coins 0", m.FailToEarnedCoins.GetComponent<Text>().text);
+        Engine.Run(1.02f);
+        Assert.Contains("Stop Timer", Debug.logs);
+
+        // The stamp marks the slip paid after 2 s; notes and coins count by tag.
+        var stamp = new GameObject("stamp");
+        stamp.AddComponent<Button>();
+        stamp.AddComponent<SpriteAnimation>();
+        Make.Tween<TweenPosition>(stamp);
+        m.Slip.AddComponent<Button>().enabled = false;
+        Engine.Do(() => m.ResetStamp(stamp));
+        Engine.Run(1.9f);
+        Assert.False(m.slipPaidImage.activeSelf);
+        Engine.Run(0.2f);
+        Assert.True(m.slipPaidImage.activeSelf && m.Slip.GetComponent<Button>().enabled);
+        Assert.False(stamp.GetComponent<Button>().enabled);
+        Engine.Run(0.6f);
+        Assert.True(m.SlipIndication.activeSelf);
+        foreach (var tag in new[] { "50", "Coin2", "Coin1", "Untagged" })
+            Engine.Do(() => m.GiveSalaryCashToCustomer(new GameObject(tag) { tag = tag }));
+        Engine.Step();
+        Assert.Equal("Count Salary :53", Debug.logs.Last(l => l.StartsWith("Count Salary")));
+        Assert.Null(GameObject.Find("Coin1"));
+    }
 }
