@@ -358,4 +358,76 @@ public class MiniLevelTests : EngineTest
         Assert.Equal("Count Salary :53", Debug.logs.Last(l => l.StartsWith("Count Salary")));
         Assert.Null(GameObject.Find("Coin1"));
     }
+
+    [Fact]
+    public void M10()
+    {
+        // Cheque: the active customer's name and a salary, the name typed key by key, then the options.
+        var customers = new GameObject("customers");
+        for (int i = 0; i < 5; i++)
+        {
+            var c = Make.Panel("customer" + i).AddComponent<CustomerProperties>();
+            c.Name = "Bo" + i;
+            c.transform.SetParent(customers.transform);
+        }
+        customers.transform.GetChild(2).gameObject.SetActive(true);
+        var cheque = Make.With<ScholarShip>();
+        cheque.Customers = customers;
+        foreach (var f in new[] { "NameOnCheque", "AmountOnCheque", "AccountNo", "NameForCheque" })
+            typeof(ScholarShip).GetField(f).SetValue(cheque, Txt(f));
+        var loading = cheque.LoadingImageForCheque.GetComponent<Image>();
+        loading.fillAmount = 0;
+        Engine.Step();
+        Assert.Equal("Bo2", cheque.NameOnCheque.GetComponent<Text>().text);
+        int salary = int.Parse(cheque.AmountOnCheque.GetComponent<Text>().text);
+        Assert.True(salary >= 400 && salary <= 795 && salary % 5 == 0, salary + "");
+        foreach (var key in new[] { "B", "x", "o", "2" })
+            Engine.Do(() => cheque.InputFromKeyBoard(new GameObject(key)));
+        Assert.Equal("Bo2", cheque.NameForCheque.GetComponent<Text>().text);
+        Engine.Run(2f);
+        Assert.False(cheque.OptionWindow.activeSelf);
+        Engine.Run(0.6f);
+        Assert.True(cheque.OptionWindow.activeSelf);
+        Assert.Equal(0, loading.fillAmount);
+
+        // SetMoney: 788 is 15 fifties and one of each smaller note, then the money hand.
+        var money = Make.With<SetMoney>();
+        var notes = new[] { money.fifty, money.twnty, money.ten, money.five, money.two, money.one };
+        foreach (var n in notes) n.transform.SetParent(new GameObject("stack " + n.name).transform);
+        Engine.Step();
+        Engine.Do(() => money.GenerateSalary(788));
+        Engine.Run(0.9f);
+        Assert.Equal(1, money.fifty.transform.parent.childCount);
+        Engine.Run(0.2f);
+        Assert.Equal(new[] { 15, 1, 1, 1, 1, 1 }, notes.Select(n => n.transform.parent.childCount - 1));
+        Assert.True(money.fifty.transform.parent.GetChild(15).gameObject.activeSelf);
+        Assert.True(money.MoneyHand.activeSelf);
+
+        // CollectMonez sums notes and coins by tag and removes each; CardDetact starts the machine.
+        var till = Box("till", 300).AddComponent<CollectMonez>();
+        foreach (var tag in new[] { "50", "20", "Coin5", "Coin1", "Untagged" })
+            Box(tag, 300.2f).tag = tag;
+        var reader = Make.With<CardDetact>();
+        reader.gameObject.AddComponent<BoxCollider2D>();
+        reader.transform.position = new Vector3(400, 0, 0);
+        Make.Tween<TweenScale>(reader.CardForMachine);
+        reader.Hand.SetActive(true);
+        var card = Box("Card", 400.2f);
+        card.AddComponent<Image>();
+        Engine.Step();
+        Engine.Step();
+        Assert.Equal(76, typeof(CollectMonez).GetField("count", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(till));
+        Assert.Null(GameObject.Find("Coin5"));
+        Assert.Null(GameObject.Find("Untagged"));
+        Assert.True(reader.CardForMachine.activeSelf && reader.CardForMachine.GetComponent<TweenScale>().enabled);
+        Assert.False(reader.Hand.activeSelf || card.GetComponent<Image>().enabled);
+
+        // A pressed activity turns opaque.
+        var pick = Make.With<ActivitySellection>();
+        var activity = new GameObject("activity").AddComponent<Image>();
+        activity.color = new Color(0.2f, 0.4f, 0.6f, 0.3f);
+        Engine.Step();
+        Engine.Do(() => pick.ClickOnActivityButton(activity.gameObject));
+        Assert.Equal(new Color(0.2f, 0.4f, 0.6f, 1f), activity.color);
+    }
 }
