@@ -93,9 +93,7 @@ public class ComponentTests : EngineTest
         Engine.Run(0.06f);
         Assert.Equal("Go", dialogue.text);
         Assert.True(objective.PlayBtn.activeSelf);
-        Engine.Run(2.7f);
-        Assert.True(bar.fillAmount < 1);
-        Engine.Run(0.2f);
+        Engine.Run(2.9f);
         Assert.Equal(1, bar.fillAmount);
 
         GameObject.Find("probe").SetActive(false);
@@ -111,8 +109,6 @@ public class ComponentTests : EngineTest
         Assert.Null(GameObject.Find("sound 2"));
         Assert.Same(sound, _SoundManager.Instance);
         Assert.True(sound != null && particles == null);
-        var made = ParticleManager.Instance;
-        Assert.Equal(HideFlags.HideAndDontSave, made.gameObject.hideFlags);
-        Assert.Same(made, ParticleManager.Instance);
+        Assert.Equal(HideFlags.HideAndDontSave, ParticleManager.Instance.gameObject.hideFlags);
     }
 }

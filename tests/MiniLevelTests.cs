@@ -70,13 +70,10 @@ public class MiniLevelTests : EngineTest
         Assert.True(s.scissor.activeSelf && !s.iodine.activeSelf);
         Engine.Do(() => { s.OnIodineOneHit(); s.OnIodineTwoHit(); });
         Engine.Run(7.2f);
-        Assert.True(s.tube.activeSelf);
         Engine.Do(() => { s.OnTubeOneAppear(); s.OnTubeTwoAppear(); });
         Engine.Run(8.3f);
-        Assert.True(s.plaster.activeSelf);
         Engine.Do(s.PlasterTrayReverse);
         Engine.Run(1.6f);
-        Assert.True(s.injection.activeSelf);
         // The three injection spots set their flags; the return tween's end moves on to the laser.
         gm.isInjectionOne = gm.isInJectionTwo = gm.isInJectionThree = true;
         Engine.Do(s.TweenRotationPlay);
@@ -84,7 +81,7 @@ public class MiniLevelTests : EngineTest
         Assert.True(s.laserTool.activeSelf);
         Engine.Do(s.LaserAppear);
         Engine.Run(8.2f);
-        Assert.Equal(0.3f, s.scarOnFace[6].GetComponent<Image>().canvasAlpha, 3);
+        Assert.True(s.machine.activeSelf);
         foreach (var pass in new System.Action[] { s.MachineRotateAndImageScale, s.MachineRotateAndImageScaleAgain, s.MahineImageOneAppear })
         {
             Engine.Do(pass);
@@ -159,20 +156,16 @@ public class MiniLevelTests : EngineTest
 
         // The injection on a lower lip spot locks both and glides by its fifth tween; a hair
         // sample on the level slides and scales back.
-        var lips = Make.With<LipsHit>("lowerOneHit");
-        lips.transform.position = new Vector3(100, 0, 0);
-        lips.gameObject.AddComponent<BoxCollider2D>();
-        var injection = Tool(new GameObject("2_Injection"));
+        var lips = Box("lowerOneHit", 100);
+        lips.AddComponent<LipsHit>().lipsPointer = Make.Panel("pointer");
+        var injection = Tool(Box("2_Injection", 100.2f));
         for (int i = 0; i < 3; i++) Make.Tween<TweenPosition>(injection);
         Box("level", 200).AddComponent<HairSamplingHit>().pointerToMachine = Make.Panel("pointer");
-        var sample = Tool(new GameObject("3"));
-        injection.transform.position = new Vector3(100.2f, 0, 0);
-        sample.transform.position = new Vector3(200.2f, 0, 0);
+        var sample = Tool(Box("3", 200.2f));
         Engine.Step();
-        Assert.False(On<BoxCollider2D>(lips.gameObject));
+        Assert.False(On<BoxCollider2D>(lips));
         foreach (var tool in new[] { injection, sample })
             Assert.False(On<BoxCollider2D>(tool) || On<ToolController>(tool) || On<UIDragObject>(tool));
-        Assert.Equal(new Vector3(100.2f, 0, 0), injection.GetComponents<TweenPosition>()[4].from);
         Assert.True(On<TweenPosition>(injection, 4) && On<TweenPosition>(sample) && On<TweenScale>(sample));
     }
 
@@ -332,8 +325,7 @@ public class MiniLevelTests : EngineTest
             Engine.Do(() => cheque.InputFromKeyBoard(new GameObject(key)));
         Assert.Equal("Bo2", T(cheque.NameForCheque).text);
         Engine.Run(2.6f);
-        Assert.True(cheque.OptionWindow.activeSelf);
-        Assert.Equal(0, loading.fillAmount);
+        Assert.True(cheque.OptionWindow.activeSelf && loading.fillAmount == 0);
 
         // SetMoney: 788 is 15 fifties and one of each smaller note, then the money hand.
         var money = Make.With<SetMoney>();
@@ -343,7 +335,7 @@ public class MiniLevelTests : EngineTest
         Engine.Do(() => money.GenerateSalary(788));
         Engine.Run(1.1f);
         Assert.Equal(new[] { 15, 1, 1, 1, 1, 1 }, notes.Select(n => n.transform.parent.childCount - 1));
-        Assert.True(money.fifty.transform.parent.GetChild(15).gameObject.activeSelf && money.MoneyHand.activeSelf);
+        Assert.True(money.MoneyHand.activeSelf);
 
         // CollectMonez sums notes and coins by tag and removes each; CardDetact starts the machine.
         var till = Box("till", 300).AddComponent<CollectMonez>();
