@@ -148,6 +148,7 @@ public class MiniLevelTests : EngineTest
         for (int c = 1; c < 5; c++)
             for (int i = 0; i < 6; i++) Pass(scissor, cuts[c]);
         Assert.Equal(5, gm.countcuts);
+        Engine.Step();
         Assert.False(bar.transform.parent.gameObject.activeSelf || gm.CheckXray || scissor.activeSelf);
         Assert.True(nose.marker.activeSelf);
         Assert.Equal("Marker", T(nose.Steps.transform.GetChild(0).gameObject).text);
