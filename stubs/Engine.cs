@@ -94,8 +94,6 @@ namespace UnityEngine
             {
                 Time.unscaledDeltaTime = dt;
                 Time.deltaTime = dt * Time.timeScale;
-                Time.unscaledTime += dt;
-                Time.time += Time.deltaTime;
                 foreach (var b in Live())
                     if (!b.started && b.enabled && b.awoken && !b.destroyed && b.gameObject.activeInHierarchy)
                     {
@@ -215,10 +213,9 @@ namespace UnityEngine
             UI.Graphic.fades.Clear();
             Input.keys.Clear();
             Input.touches.Clear();
-            Input.mousePosition = Vector3.zero;
+            Input.mousePosition = new Vector3();
             SimplePool.pooled.Clear();
             Time.timeScale = 1;
-            Time.time = Time.unscaledTime = 0;
             SceneManager.Reset();
             PlayerPrefs.DeleteAll();
             Application.Reset();

@@ -6,8 +6,6 @@ namespace UnityEngine.EventSystems
     public class EventTrigger : MonoBehaviour
     {
         public virtual void OnPointerDown(PointerEventData eventData) { }
-        public virtual void OnPointerUp(PointerEventData eventData) { }
         public virtual void OnPointerExit(PointerEventData eventData) { }
-        public virtual void OnPointerClick(PointerEventData eventData) { }
     }
 }

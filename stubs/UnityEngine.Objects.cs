@@ -38,8 +38,6 @@ namespace UnityEngine
             return original is Component oc ? copy.GetComponent(oc.GetType()) : copy;
         }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-
         static GameObject Copy(GameObject go, Transform parent, Dictionary<Object, Object> map)
         {
             var copy = new GameObject(go.name + "(Clone)");
@@ -291,14 +289,11 @@ namespace UnityEngine
 
         public void StopCoroutine(string methodName) { routines.RemoveAll(r => r.owner == this && r.name == methodName); }
         public void StopCoroutine(IEnumerator routine) { routines.RemoveAll(r => r.owner == this && r.root == routine); }
-        public void StopAllCoroutines() { StopFor(this); }
         internal static void StopFor(MonoBehaviour b) { routines.RemoveAll(r => r.owner == b); }
         internal static void Forget(MonoBehaviour b) { StopFor(b); invokes.RemoveAll(c => c.owner == b); }
 
         public void Invoke(string methodName, float time) { invokes.Add(new Call { owner = this, name = methodName, left = time }); }
         public void CancelInvoke(string methodName) { invokes.RemoveAll(c => c.owner == this && c.name == methodName); }
-        public void CancelInvoke() { invokes.RemoveAll(c => c.owner == this); }
-        public bool IsInvoking(string methodName) { return invokes.Any(c => c.owner == this && c.name == methodName); }
 
         static void Advance(MonoBehaviour.Routine r)
         {
@@ -382,14 +377,6 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return _parent == null ? localEulerAngles : _parent.eulerAngles + localEulerAngles; }
-            set { localEulerAngles = _parent == null ? value : value - _parent.eulerAngles; }
-        }
-        public Quaternion rotation { get { return Quaternion.Euler(eulerAngles); } set { eulerAngles = value.eulerAngles; } }
-        public Quaternion localRotation { get { return Quaternion.Euler(localEulerAngles); } set { localEulerAngles = value.eulerAngles; } }
-
         /// <summary>The child of that name (a path with '/' goes down level by level).</summary>
         public Transform Find(string n)
         {
@@ -403,11 +390,7 @@ namespace UnityEngine
         }
     }
 
-    public class RectTransform : Transform
-    {
-        public Vector2 sizeDelta;
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
-    }
+    public class RectTransform : Transform { }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute { public Type type; public RequireComponent(Type t) { type = t; } }
@@ -415,5 +398,4 @@ namespace UnityEngine
     public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-    public class SerializeField : Attribute { }
 }

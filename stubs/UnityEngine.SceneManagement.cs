@@ -10,7 +10,6 @@ namespace UnityEngine.SceneManagement
     {
         public string name;
         public int buildIndex;
-        public bool IsValid() { return buildIndex >= 0; }
     }
 
     public static class SceneManager

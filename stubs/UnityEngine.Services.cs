@@ -13,13 +13,10 @@ namespace UnityEngine
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
-        public static float time { get; internal set; }
-        public static float unscaledTime { get; internal set; }
     }
 
     public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public struct Touch { public Vector2 position; public TouchPhase phase; }
+    public struct Touch { public Vector2 position; }
 
     public static class Input
     {
@@ -114,7 +111,7 @@ namespace UnityEngine
 
     public class Sprite : Object { }
 
-    public class Collider2D : Behaviour { public bool isTrigger = true; }
+    public class Collider2D : Behaviour { }
     public class BoxCollider2D : Collider2D { public Vector2 size = new Vector2(1, 1); public Vector2 offset; }
     /// <summary>A 3D box trigger: center and size in local units.</summary>
     public class Collider : Behaviour { public Vector3 center; public Vector3 size = Vector3.one; }
@@ -126,10 +123,9 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public bool isPlaying { get; private set; }
-        public AudioClip lastOneShot;
-        public void PlayOneShot(AudioClip c) { lastOneShot = c; }
+        /// <summary>Plays a clip once over the current one; nothing is heard here.</summary>
+        public void PlayOneShot(AudioClip c) { }
         public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
     }
     public class AudioClip : Object { }
 
