@@ -25,7 +25,11 @@ public class ConsoliAds
     public void ShowBanner(int scene) { Record("ShowBanner(" + scene + ")"); }
     public void ShowInterstitial(int scene) { Record("ShowInterstitial(" + scene + ")"); }
     public void LoadRewarded(int scene) { Record("LoadRewarded(" + scene + ")"); loaded.Add(scene); }
-    public bool IsRewardedVideoAvailable(int scene) { return videoAvailable && loaded.Contains(scene); }
+    public bool IsRewardedVideoAvailable(int scene)
+    {
+        Record("IsRewardedVideoAvailable(" + scene + ")");
+        return videoAvailable && loaded.Contains(scene);
+    }
     public bool IsRewardedVideoAvailable(RewardType type) { return IsRewardedVideoAvailable((int)type); }
 
     public void ShowRewardedVideo(int scene)
