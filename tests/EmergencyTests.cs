@@ -86,12 +86,6 @@ public class EmergencyTests : EngineTest
         return go;
     }
 
-    static void Move(GameObject tool, GameObject onto)
-    {
-        tool.transform.position = onto.transform.position;
-        Engine.Step();
-    }
-
     /// <summary>Target k of n is done (a thorn plucked, else its mark shown): bar at k/n, hand k-1
     /// gone, hand and collider k on.</summary>
     void Done(int bar, int k, int n, GameObject[] hands, GameObject[] targets)
@@ -156,9 +150,9 @@ public class EmergencyTests : EngineTest
         Engine.Do(hh.pluckerFirstHand);
         for (int k = 1; k <= 5; k++)
         {
-            Move(pl, thorns[k - 1]);
+            Player.Drop(pl, thorns[k - 1], Engine.frameTime);
             Assert.False(tray.transform.GetChild(0).gameObject.activeSelf);
-            Move(pl, tray);
+            Player.Drop(pl, tray, Engine.frameTime);
             Assert.True(tray.transform.GetChild(0).gameObject.activeSelf);
             Done(0, k, 5, hh.PluckerHands, thorns);
         }
@@ -169,8 +163,8 @@ public class EmergencyTests : EngineTest
         {
             for (int touch = 0; touch < 4; touch++)
             {
-                Move(brush, blood[k - 1]);
-                Move(brush, tray);
+                Player.Drop(brush, blood[k - 1], Engine.frameTime);
+                Player.Drop(brush, tray, Engine.frameTime);
             }
             Assert.True(blood[k - 1].GetComponent<Image>().color.a <= 0);
             Done(1, k, 4, hh.ScissorHands, blood);
@@ -181,7 +175,7 @@ public class EmergencyTests : EngineTest
         Engine.Do(hh.BandageFirstHand);
         for (int k = 1; k <= 4; k++)
         {
-            Move(band, cuts[k - 1]);
+            Player.Drop(band, cuts[k - 1], Engine.frameTime);
             Done(2, k, 4, hh.BandageHands, cuts);
             Engine.Run(1.6f);
         }
@@ -195,7 +189,7 @@ public class EmergencyTests : EngineTest
             Engine.Do(first);
             for (int k = 1; k <= t.Length; k++)
             {
-                Move(tool, t[k - 1]);
+                Player.Drop(tool, t[k - 1], Engine.frameTime);
                 Engine.Run(2.1f);
                 Done(bar, k, t.Length, hands, t);
             }
@@ -248,7 +242,7 @@ public class EmergencyTests : EngineTest
             Engine.Step();
             if (i == 0)
             {
-                Move(mask.gameObject, spot);
+                Player.Drop(mask.gameObject, spot, Engine.frameTime);
                 Assert.True(gh.oxygen.activeSelf && mask.GetComponent<Animator>().enabled);
                 Assert.False(gh.danger.activeSelf || gh.handHolder[6].activeSelf || mask.GetComponent<UIDragObject>().enabled);
                 Engine.Run(5f);
@@ -268,9 +262,9 @@ public class EmergencyTests : EngineTest
             Assert.True(machine.GetComponent<BoxCollider2D>().enabled);
 
             var dot = new[] { gh.redDot, gh.redDot2, gh.redDot3, gh.redDot4 }[i];
-            Move(machine, fractures[(i + 1) % 4]);
+            Player.Drop(machine, fractures[(i + 1) % 4], Engine.frameTime);
             Assert.False(dot.activeSelf);
-            Move(machine, fractures[i]);
+            Player.Drop(machine, fractures[i], Engine.frameTime);
             Assert.True(dot.activeSelf);
             Assert.False(machine.GetComponent<BoxCollider2D>().enabled);
             Engine.Run(2.9f);

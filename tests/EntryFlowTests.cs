@@ -12,8 +12,6 @@ public class EntryFlowTests : EngineTest
         return Make.With<RewardedVideoManger>();
     }
 
-    static void Escape() { Input.PressKey(KeyCode.Escape); Engine.Step(); }
-
     [Fact]
     public void H2()
     {
@@ -23,7 +21,7 @@ public class EntryFlowTests : EngineTest
         Engine.Run(0.04f);
         PlayerPrefs.SetInt("Iodine", 1);
 
-        Escape();
+        Player.Escape();
         Assert.True(exit.specialOfferPanel.activeSelf);
         Assert.True(exit.watchVideoButton.activeSelf);
         Assert.False(exit.upgradedToolImages[0].activeSelf);
@@ -37,11 +35,11 @@ public class EntryFlowTests : EngineTest
         Engine.Do(exit.specialOfferCross);
         Assert.True(exit.exitPanel.activeSelf);
         Assert.Contains("ShowInterstitial(0)", ConsoliAds.calls);
-        Escape();
+        Player.Escape();
         Assert.False(exit.exitPanel.activeSelf);
 
         ConsoliAds.videoAvailable = false;
-        Escape();
+        Player.Escape();
         Assert.True(exit.noRewardedAvailable.activeSelf);
         Assert.False(exit.watchVideoButton.activeSelf);
 

@@ -53,6 +53,15 @@ public static class Make
         return go;
     }
 
+    /// <summary>A screen of the scene, hidden until its state is pushed.</summary>
+    public static T Menu<T>(Game_Manager.GameState state) where T : BaseMenu
+    {
+        var m = With<T>();
+        m.state = state;
+        m.gameObject.SetActive(false);
+        return m;
+    }
+
     /// <summary>A tween that waits to be played, with a handler hung on its end.</summary>
     public static T Tween<T>(GameObject go, Action onEnd = null) where T : UITweener
     {
@@ -60,5 +69,23 @@ public static class Make
         t.enabled = false;
         if (onEnd != null) t.onFinished.AddListener(() => onEnd());
         return t;
+    }
+}
+
+/// <summary>The player's input, delivered as the engine would.</summary>
+public static class Player
+{
+    /// <summary>The back key, pressed for one frame.</summary>
+    public static void Escape()
+    {
+        Input.PressKey(KeyCode.Escape);
+        Engine.Step();
+    }
+
+    /// <summary>A dragged tool let go over its target, then that long of play.</summary>
+    public static void Drop(GameObject tool, GameObject onto, float seconds)
+    {
+        tool.transform.position = onto.transform.position;
+        Engine.Run(seconds);
     }
 }

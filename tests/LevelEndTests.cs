@@ -11,14 +11,6 @@ public class LevelEndTests : EngineTest
     HairTransplant ht;
     GameObject skin, headHit, quit, levelMap;
 
-    static T Menu<T>(Game_Manager.GameState state) where T : BaseMenu
-    {
-        var m = new GameObject(state.ToString()).AddComponent<T>();
-        m.state = state;
-        m.gameObject.SetActive(false);
-        return m;
-    }
-
     /// <summary>A tray tool under the hit name: tween position i ends in ends[i], then its rotations.</summary>
     static void Tool(GameObject go, string name, int rotations, params Action[] ends)
     {
@@ -38,17 +30,11 @@ public class LevelEndTests : EngineTest
         return h.gameObject;
     }
 
-    void Drop(GameObject tool, GameObject target, float wait)
-    {
-        tool.transform.position = target.transform.position;
-        Engine.Run(wait);
-    }
-
     void BuildHead()
     {
         new GameObject("GameManager").AddComponent<Game_Manager>().initialState = Game_Manager.GameState.LevelSelectionScene;
-        levelMap = Menu<BaseMenu>(Game_Manager.GameState.LevelSelectionScene).gameObject;
-        quit = Menu<QuitPopUp>(Game_Manager.GameState.QuitPopUp).gameObject;
+        levelMap = Make.Menu<BaseMenu>(Game_Manager.GameState.LevelSelectionScene).gameObject;
+        quit = Make.Menu<QuitPopUp>(Game_Manager.GameState.QuitPopUp).gameObject;
         Make.With<HeadHandler>();
         Make.With<RewardedVideoManger>();
         Make.With<watchVideoButtonHolder>();
@@ -89,8 +75,7 @@ public class LevelEndTests : EngineTest
         Assert.True(HeadHandler._instance.headSurgery.activeSelf);
 
         // Back: pause and the quit pop-up; its "no" resumes.
-        Input.PressKey(KeyCode.Escape);
-        Engine.Step();
+        Player.Escape();
         Assert.Equal(0, Time.timeScale);
         Assert.True(quit.activeSelf);
         Engine.Do(quit.GetComponent<QuitPopUp>().OnNoButtonPress);
@@ -108,8 +93,7 @@ public class LevelEndTests : EngineTest
 
         // The report shown: back pauses without the pop-up; next saves levelFive and pops to the map.
         Engine.Do(ht.BackToLevelSelection);
-        Input.PressKey(KeyCode.Escape);
-        Engine.Step();
+        Player.Escape();
         Assert.Equal(0, Time.timeScale);
         Assert.False(quit.activeSelf);
         Engine.Do(ht.OnNextButtonPress);
@@ -122,23 +106,23 @@ public class LevelEndTests : EngineTest
         Time.timeScale = 1;
         SceneManager.LoadScene(6);
         Engine.Step();
-        Drop(ht.marker, headHit, 8.5f);
+        Player.Drop(ht.marker, headHit, 8.5f);
         Assert.Equal(1f, ht.markerLine.GetComponent<Image>().fillAmount);
         Assert.True(ht.trimmer.activeSelf);
-        Drop(ht.trimmer, skin, 8f);
+        Player.Drop(ht.trimmer, skin, 8f);
         Assert.Equal(0f, ht.hairPortion.GetComponent<Image>().canvasAlpha);
         Assert.True(ht.iodine.activeSelf);
-        Drop(ht.iodine, skin, 12.5f);
+        Player.Drop(ht.iodine, skin, 12.5f);
         Assert.True(ht.scissor.activeSelf);
-        Drop(ht.scissor, skin, 6.5f);
+        Player.Drop(ht.scissor, skin, 6.5f);
         Assert.True(ht.cutter.activeSelf);
-        Drop(ht.cutter, skin, 8.5f);
+        Player.Drop(ht.cutter, skin, 8.5f);
         Assert.Equal(1f, ht.cut.GetComponent<Image>().fillAmount);
         Assert.True(ht.plate.activeSelf);
-        Drop(ht.plate, skin, 4f);
+        Player.Drop(ht.plate, skin, 4f);
         Assert.True(ht.needle.activeSelf);
         var stitches = ht.stitches.GetComponent<Image>();
-        Drop(ht.needle, skin, 3.5f);
+        Player.Drop(ht.needle, skin, 3.5f);
         Assert.Equal(1f, stitches.fillAmount);
         Assert.Contains("SURGERY COMPLETE", Debug.logs);
         Assert.Equal(9, SceneManager.GetActiveScene().buildIndex);

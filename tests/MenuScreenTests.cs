@@ -17,36 +17,21 @@ public class MenuScreenTests : EngineTest
         new GameObject("MenuManager").AddComponent<MenuManager>();
     }
 
-    /// <summary>A screen of the scene, hidden until its state is pushed.</summary>
-    static T Menu<T>(S state) where T : BaseMenu
-    {
-        var m = Make.With<T>();
-        m.state = state;
-        m.gameObject.SetActive(false);
-        return m;
-    }
-
     static void Push(S state) { Engine.Do(() => MenuManager.Instance.PushMenu(state)); }
-
-    static void Escape()
-    {
-        Input.PressKey(KeyCode.Escape);
-        Engine.Step();
-    }
 
     [Fact]
     public void M1()
     {
         PlayerPrefs.SetInt("levelTwo", 1);
         Managers(S.MainMenuScene);
-        var main = Menu<DummyScene>(S.MainMenuScene);
-        var selection = Menu<SelectionScene>(S.SelectionScene);
-        var quit = Menu<QuitPopUp>(S.QuitPopUp);
-        var exit = Menu<ExitPopUp>(S.ExitPopUp);
-        var rate = Menu<RateUs>(S.RateUs);
+        var main = Make.Menu<DummyScene>(S.MainMenuScene);
+        var selection = Make.Menu<SelectionScene>(S.SelectionScene);
+        var quit = Make.Menu<QuitPopUp>(S.QuitPopUp);
+        var exit = Make.Menu<ExitPopUp>(S.ExitPopUp);
+        var rate = Make.Menu<RateUs>(S.RateUs);
         // RateUS and PauseMenu have no state named after them: free ones serve.
-        var rate2 = Menu<RateUS>(S.ExitPanel);
-        var pause = Menu<PauseMenu>(S.GamePlayScene);
+        var rate2 = Make.Menu<RateUS>(S.ExitPanel);
+        var pause = Make.Menu<PauseMenu>(S.GamePlayScene);
         var effect = Make.Panel("LevelCompleted");
         new GameObject("Particles").AddComponent<ParticleManager>().LevelCompleted = effect;
         Engine.Step();
@@ -63,7 +48,7 @@ public class MenuScreenTests : EngineTest
         gm.RestorePurchaseSuccessfullEvent("com.cosmetic.removeads", "com.cosmetic.removeads", 1);
         Assert.Equal(1, PlayerPrefs.GetInt("RemoveAds"));
 
-        Escape();
+        Player.Escape();
         Assert.Contains("Custom Back Button Implementation", Debug.logs);
         Assert.Equal(S.MainMenuScene, gm.Stack_Peek);
 
@@ -71,7 +56,7 @@ public class MenuScreenTests : EngineTest
         Engine.Step();
         Assert.True(effect.activeSelf);
         Assert.Equal(S.SelectionScene, gm.Stack_Peek);
-        Escape();
+        Player.Escape();
         Assert.False(effect.activeSelf);
         Assert.False(selection.gameObject.activeSelf);
         Assert.Equal(S.MainMenuScene, gm.Stack_Peek);
@@ -126,8 +111,8 @@ public class MenuScreenTests : EngineTest
     public void M2()
     {
         Managers(S.StartScene);
-        var start = Menu<StartGameScene>(S.StartScene);
-        var exit = Menu<ExitPopUp>(S.ExitPopUp);
+        var start = Make.Menu<StartGameScene>(S.StartScene);
+        var exit = Make.Menu<ExitPopUp>(S.ExitPopUp);
         var oxygen = start.oxygen.GetComponent<Image>();
         start.buttonFullUpgrade.SetActive(true);
         Engine.Step();
@@ -143,10 +128,10 @@ public class MenuScreenTests : EngineTest
         Assert.False(start.buttonFullUpgrade.activeSelf);
         Assert.Equal(2, PlayerPrefs.GetInt("RemoveAds"));
 
-        Escape();
+        Player.Escape();
         Assert.True(exit.gameObject.activeSelf);
         Assert.Equal(S.ExitPopUp, gm.Stack_Peek);
-        Escape();
+        Player.Escape();
         Assert.Equal(2, MenuManager.Instance.navigationStack.Count);
     }
 
@@ -154,10 +139,10 @@ public class MenuScreenTests : EngineTest
     public void M3()
     {
         Managers(S.StoryOne);
-        var one = Menu<StoryOne>(S.StoryOne);
-        var two = Menu<StoryTwo>(S.StoryTwo);
-        var three = Menu<StoryThree>(S.StoryThree);
-        var main = Menu<BaseMenu>(S.MainMenuScene);
+        var one = Make.Menu<StoryOne>(S.StoryOne);
+        var two = Make.Menu<StoryTwo>(S.StoryTwo);
+        var three = Make.Menu<StoryThree>(S.StoryThree);
+        var main = Make.Menu<BaseMenu>(S.MainMenuScene);
         two.bgAnimation.AddComponent<SpriteAnimation>().enabled = false;
         var strips = new[] { one.stripOne, one.stripTwo, one.stripThree, one.stripFour, one.stripFive,
             two.stripOne, two.stripTwo, two.stripThree,
@@ -186,9 +171,9 @@ public class MenuScreenTests : EngineTest
         new GameObject("Videos").AddComponent<RewardedVideoManger>();
         PlayerPrefs.SetInt("CharacterTwoVideo", 1);
         Managers(S.StartScene);
-        Menu<BaseMenu>(S.StartScene);
-        Menu<BaseMenu>(S.NoseSurgery);
-        var cs = Menu<CharacterSelection>(S.CharacterSelection);
+        Make.Menu<BaseMenu>(S.StartScene);
+        Make.Menu<BaseMenu>(S.NoseSurgery);
+        var cs = Make.Menu<CharacterSelection>(S.CharacterSelection);
         cs.character.transform.SetParent(cs.transform);
         cs.character.SetActive(true);
         Make.Tween<TweenPosition>(cs.character);
@@ -249,7 +234,7 @@ public class MenuScreenTests : EngineTest
         foreach (var key in new[] { "levelTwo", "levelThree", "levelThreeSurgery", "Level2" }) PlayerPrefs.SetInt(key, 1);
         PlayerPrefs.SetInt("stars2", 2);
         Managers(S.LevelSelectionScene);
-        var map = Menu<LevelSelectionScene>(S.LevelSelectionScene);
+        var map = Make.Menu<LevelSelectionScene>(S.LevelSelectionScene);
         foreach (var lockObject in new[] { map.levelLockTwo, map.levelLockThree, map.levelLockFour })
         {
             lockObject.AddComponent<SpriteButton>().enabled = false;

@@ -56,8 +56,7 @@ public class MiniLevelTests : EngineTest
         Assert.Equal(3, PlayerPrefs.GetInt("currentLevel"));
 
         // Back during the level pauses under QuitPopUp; "no" resumes.
-        Input.PressKey(KeyCode.Escape);
-        Engine.Step();
+        Player.Escape();
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(Game_Manager.GameState.QuitPopUp, gm.Stack_Peek);
         Engine.Do(quit.OnNoButtonPress);

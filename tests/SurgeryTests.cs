@@ -113,8 +113,7 @@ public class SurgeryTests : EngineTest
     static void Drop(GameObject tool, GameObject on, float seconds)
     {
         Assert.True(tool.activeInHierarchy, tool.name + " is not out");
-        tool.transform.position = on.transform.position;
-        Engine.Run(seconds);
+        Player.Drop(tool, on, seconds);
     }
 
     /// <summary>From the oxygen mask to the stitches going back to the tray.</summary>
@@ -165,8 +164,7 @@ public class SurgeryTests : EngineTest
         SceneManager.LoadScene(5);
         Engine.Run(0.04f);
         Assert.Equal("25", nose.age.text);
-        Input.PressKey(KeyCode.Escape);
-        Engine.Step();
+        Player.Escape();
         Assert.True(quit.gameObject.activeSelf);
         Assert.Equal(0f, Time.timeScale);
         Engine.Do(quit.OnNoButtonPress);
