@@ -64,6 +64,14 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>OnDisable, once, for a behaviour that had OnEnable.</summary>
+        internal static void Disable(MonoBehaviour b)
+        {
+            if (!b.isEnabledCalled) return;
+            b.isEnabledCalled = false;
+            Send(b, "OnDisable");
+        }
+
         /// <summary>Wakes what the host built outside a frame (Awake, OnEnable), in the order it was added.</summary>
         public static void Flush()
         {

@@ -81,7 +81,7 @@ namespace UnityEngine
                 {
                     if (c is MonoBehaviour b)
                     {
-                        if (active && b.isEnabledCalled) { b.isEnabledCalled = false; Engine.Send(b, "OnDisable"); }
+                        if (active) Engine.Disable(b);
                         if (b.awoken) Engine.Send(b, "OnDestroy");
                         MonoBehaviour.Forget(b);
                     }
@@ -123,7 +123,6 @@ namespace UnityEngine
     {
         internal List<Component> components = new List<Component>();
         internal bool kept;
-        internal string scene;
         public string tag = "Untagged";
         public int layer;
         public bool activeSelf { get; internal set; } = true;
@@ -133,7 +132,6 @@ namespace UnityEngine
         {
             this.name = name;
             components.Add(new RectTransform { gameObject = this });
-            scene = SceneManagement.SceneManager.building;
             Engine.objects.Add(this);
         }
 
@@ -163,7 +161,7 @@ namespace UnityEngine
                     else
                     {
                         MonoBehaviour.StopFor(b);
-                        if (b.isEnabledCalled) { b.isEnabledCalled = false; Engine.Send(b, "OnDisable"); }
+                        Engine.Disable(b);
                     }
                 }
             }
@@ -252,7 +250,7 @@ namespace UnityEngine
                 _enabled = value;
                 if (!(this is MonoBehaviour b) || !gameObject.activeInHierarchy || destroyed) return;
                 if (value) Engine.Wake(b);
-                else if (isEnabledCalled) { isEnabledCalled = false; Engine.Send(b, "OnDisable"); }
+                else Engine.Disable(b);
             }
         }
     }

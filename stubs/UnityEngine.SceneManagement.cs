@@ -17,7 +17,6 @@ namespace UnityEngine.SceneManagement
         class Entry { public string name; public int index; public Action build; }
         static List<Entry> scenes = new List<Entry>();
         static Entry active, pending;
-        internal static string building;
 
         /// <summary>The host adds a scene: its name, build index and the code that builds its objects.</summary>
         public static void Register(string name, int buildIndex, Action build)
@@ -46,9 +45,7 @@ namespace UnityEngine.SceneManagement
             foreach (var o in Engine.objects.Where(o => o.transform.parent == null && !o.kept && o.hideFlags != HideFlags.HideAndDontSave).ToList())
                 Object.DestroyNow(o);
             active = e;
-            building = e.name;
-            try { e.build(); }
-            finally { building = null; }
+            e.build();
             Engine.Flush();
         }
 
