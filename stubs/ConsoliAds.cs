@@ -5,8 +5,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace ConsoliDLL { class Marker { } }
-
 public class ConsoliAds
 {
     public enum RewardType { Booster = 2 }

@@ -1,6 +1,5 @@
 // Stand-ins for the UI kit's SpriteAnimation (frames shown on the object's Image while enabled
-// and not paused)
-// and SpriteButton (only switched on and off by the scripts).
+// and not paused) and SpriteButton (only switched on and off by the scripts).
 using UnityEngine;
 using UnityEngine.UI;
 

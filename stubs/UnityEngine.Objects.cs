@@ -275,7 +275,7 @@ namespace UnityEngine
         {
             if (!gameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+                Debug.LogError("Coroutine couldn't be started because the game object '" + gameObject.name + "' is inactive!");
                 return null;
             }
             var r = new Routine { owner = this, name = name, root = e };
