@@ -239,7 +239,7 @@ public class CharacterSelection : BaseMenu
 	}
 
 	public void OnVideoYesButtonPress (){
-		ConsoliAds.Instance.ShowRewardedVideo(2);
+		ConsoliAds.Instance.ShowRewardedVideo (2);
 	}
 
 	public void OnVideoNoButtonPress (){

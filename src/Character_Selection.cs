@@ -77,20 +77,20 @@ public class Character_Selection : MonoBehaviour
             if (PlayerPrefs.GetInt("Character" + PlayerPrefs.GetInt("CharacterIndex")) == 1)
             {
                 Debug.Log(PlayerPrefs.GetInt("CharacterIndex"));
-                // Every unlocked patient's lock is hidden, checked in order 1, 2, 3.
-                if (PlayerPrefs.GetInt("VideoLock1") == 1)
-                {
-                    videoLock[0].SetActive(false);
-                }
-                if (PlayerPrefs.GetInt("VideoLock2") == 1)
-                {
-                    videoLock[1].SetActive(false);
-                }
-                if (PlayerPrefs.GetInt("VideoLock3") == 1)
-                {
-                    videoLock[2].SetActive(false);
-                }
             }
+        }
+        // Every unlocked patient's lock is hidden, checked in order 1, 2, 3.
+        if (PlayerPrefs.GetInt("VideoLock1") == 1)
+        {
+            videoLock[0].SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("VideoLock2") == 1)
+        {
+            videoLock[1].SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("VideoLock3") == 1)
+        {
+            videoLock[2].SetActive(false);
         }
     }
 }

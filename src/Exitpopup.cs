@@ -27,7 +27,7 @@ public class ExitPopUp : BaseMenu
     /// </summary>
     public void OnNoButtonPress()
     {
-        
+        Game_Manager.Instance.isBack = true;
         Singleton<MenuManager>.Instance.PopMenu();
     }
 }

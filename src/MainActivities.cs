@@ -286,6 +286,7 @@ public class MainActivities : BaseMenu
         }
         CustomersActivityCounter++;
 
+        CheckTimebar = false;
         TimeBarImage.GetComponent<Image>().fillAmount = 1f;
         TimeBarImage.SetActive(false);
         TimeBarImage.transform.parent.gameObject.SetActive(false);

@@ -139,6 +139,7 @@ namespace UnityEngine
             Flush();
             inFrame = true;
             try { action(); }
+            catch (Exception e) { Debug.LogException(e); }
             finally { inFrame = false; }
         }
 

@@ -77,16 +77,13 @@ namespace UnityEngine
             {
                 foreach (Transform child in go.transform.Cast<Transform>().ToList()) DestroyNow(child.gameObject);
                 bool active = go.activeInHierarchy;
-                foreach (var c in go.components.ToList())
+                foreach (var b in go.components.OfType<MonoBehaviour>().ToList())
                 {
-                    if (c is MonoBehaviour b)
-                    {
-                        if (active) Engine.Disable(b);
-                        if (b.awoken) Engine.Send(b, "OnDestroy");
-                        MonoBehaviour.Forget(b);
-                    }
-                    c.destroyed = true;
+                    if (active) Engine.Disable(b);
+                    if (b.awoken) Engine.Send(b, "OnDestroy");
+                    MonoBehaviour.Forget(b);
                 }
+                foreach (var c in go.components) c.destroyed = true;
                 go.destroyed = true;
                 go.transform.SetParent(null);
                 Engine.objects.Remove(go);
@@ -183,7 +180,7 @@ namespace UnityEngine
         public Component AddComponent(Type t)
         {
             var c = AddComponentQuiet(t);
-            foreach (var b in components.OfType<MonoBehaviour>().Where(b => !b.awoken)) Engine.Wake(b);
+            foreach (var b in components.OfType<MonoBehaviour>().Where(b => !b.awoken).ToList()) Engine.Wake(b);
             return c;
         }
 

@@ -45,7 +45,10 @@ namespace UnityEngine.SceneManagement
             foreach (var o in Engine.objects.Where(o => o.transform.parent == null && !o.kept && o.hideFlags != HideFlags.HideAndDontSave).ToList())
                 Object.DestroyNow(o);
             active = e;
+            bool was = Engine.inFrame;
+            Engine.inFrame = false;
             e.build();
+            Engine.inFrame = was;
             Engine.Flush();
         }
 

@@ -23,7 +23,8 @@ namespace UnityEngine
         internal static HashSet<KeyCode> keys = new HashSet<KeyCode>();
         /// <summary>Touches a host puts on the screen; the mouse position follows the first.</summary>
         public static List<Touch> touches = new List<Touch>();
-        public static Vector3 mousePosition;
+        static Vector3 mouse;
+        public static Vector3 mousePosition { get { return touches.Count > 0 ? (Vector3)touches[0].position : mouse; } set { mouse = value; } }
         /// <summary>The host presses a key: GetKeyDown answers true for it during the next frame.</summary>
         public static void PressKey(KeyCode key) { keys.Add(key); }
         public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }

@@ -67,6 +67,9 @@ public class ComponentTests : EngineTest
         Assert.Empty(Application.openedURLs);
         text.ClickLink("site");
         Assert.Equal(new[] { "https://example.org" }, Application.openedURLs);
+        SceneManager.Register("Next", 1, () => { });
+        SceneManager.LoadScene(1);
+        Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
     }
 
     [Fact]

@@ -64,7 +64,7 @@ public class EntryFlowTests : EngineTest
     [Fact]
     public void H3()
     {
-        SceneManager.Register("MainMenu", 1, () => { });
+        SceneManager.Register("MainMenu", 1, () => new GameObject("SoundManager").AddComponent<_SoundManager>());
         SceneManager.Register("PatientSelect", 2, BuildPatientSelect);
         SceneManager.Register("Loading", 3, () => { });
         SceneManager.LoadScene(2);
@@ -92,15 +92,17 @@ public class EntryFlowTests : EngineTest
         Engine.Step();
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
 
-        // Back on the screen, both unlocked patients show no lock; patient 3 stays locked.
         SceneManager.LoadScene(2);
         Engine.Run(0.04f);
-        Assert.Equal(new[] { false, false, true }, select.videoLock.Take(3).Select(l => l.activeSelf));
-
         Engine.Do(() => select.selectCharacter(0));
         Engine.Step();
         Assert.Equal(0, PlayerPrefs.GetInt("CharacterIndex"));
         Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
+
+        // Back on the screen after patient 0, both unlocked patients show no lock; patient 3 stays locked.
+        SceneManager.LoadScene(2);
+        Engine.Run(0.04f);
+        Assert.Equal(new[] { false, false, true }, select.videoLock.Take(3).Select(l => l.activeSelf));
     }
 
     static void Vehicle(GameObject car, int wheels, bool moves = true)

@@ -92,10 +92,11 @@ public class MenuScreenTests : EngineTest
         Answer(pause, pause.No, true);
         Assert.Equal(1, Time.timeScale);
 
-        SceneManager.Register("GamePlay", 2, () => { });
+        SceneManager.Register("GamePlay", 2, () => new GameObject("Sound").AddComponent<_SoundManager>());
         Engine.Do(() => gm.navigationManager.SwitchSceneAndState("GamePlay", S.GamePlayScene));
         Engine.Step();
         Assert.Equal("GamePlay", SceneManager.GetActiveScene().name);
+        Assert.NotNull(_SoundManager.Instance.bgSource);
     }
 
     void Answer(BaseMenu popUp, Action press, bool closes)
@@ -133,6 +134,9 @@ public class MenuScreenTests : EngineTest
         Assert.Equal(S.ExitPopUp, gm.Stack_Peek);
         Player.Escape();
         Assert.Equal(2, MenuManager.Instance.navigationStack.Count);
+        Engine.Do(exit.OnNoButtonPress);
+        Player.Escape();
+        Assert.True(exit.gameObject.activeSelf);
     }
 
     [Fact]

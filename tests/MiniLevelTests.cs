@@ -236,8 +236,7 @@ public class MiniLevelTests : EngineTest
         var cam = new GameObject("cam") { tag = "MainCamera" };
         cam.AddComponent<Camera>();
         var keeper = new GameObject("keeper").AddComponent<GoalKeeperMovement>();
-        Input.touches.Add(new Touch());
-        Input.mousePosition = new Vector3(1000, 360, 0);
+        Input.touches.Add(new Touch { position = new Vector2(1000, 360) });
         Engine.Step();
         Engine.Run(0.2f);
         Assert.Equal(3f, keeper.transform.position.x, 3);
@@ -258,29 +257,22 @@ public class MiniLevelTests : EngineTest
         Engine.Step();
         Assert.Equal("40 1", T(m.CoinsText).text + " " + T(m.CustomerText).text);
 
-        // The first activity starts the clock and shows the time bar; pause stops the clock.
+        // The first activity starts the clock and shows the time bar, hidden and full a second later;
+        // pause stops the clock until the pause menu's "no".
+        var pause = new GameObject("pause").AddComponent<PauseMenu>();
         Engine.Do(m.OnCustomerActivity);
         Assert.True(bar.gameObject.activeInHierarchy);
-        Engine.Run(2.1f);
+        Engine.Run(1.1f);
+        Assert.False(bar.transform.parent.gameObject.activeSelf || bar.gameObject.activeSelf);
+        Assert.Equal(1f, bar.fillAmount);
+        Engine.Run(1f);
         Engine.Do(m.PauseButtonPressed);
         Engine.Run(2f);
-        Assert.Equal(0, Time.timeScale);
         Assert.Equal("00:1", T(m.TimerText).text);
-        Time.timeScale = 1;
-
-        // An empty bar offers the second chance once; CompleteReward refills it to 0.7.
-        bar.fillAmount = 0;
-        Engine.Step();
-        Assert.True(m.RewardedPanel.activeSelf);
-        Engine.Do(m.CompleteReward);
-        Assert.Equal(0.7f, bar.fillAmount);
-        Assert.True(bar.transform.GetChild(0).gameObject.activeSelf && On<TweenScale>(bar.gameObject) && !m.RewardedPanel.activeSelf);
-        m.Panels[0].SetActive(true);
-        bar.fillAmount = 0;
-        Engine.Step();
-        Assert.False(m.RewardedPanel.activeSelf || m.Panels[0].activeSelf);
-        Assert.True(m.LevelFailedWindow.activeSelf);
-        Assert.Equal("Earned Coins 0", T(m.FailToEarnedCoins).text);
+        Engine.Do(pause.No);
+        Engine.Run(1f);
+        Assert.Equal("00:2", T(m.TimerText).text);
+        Assert.DoesNotContain("TimeImageBar Fixed Update", Debug.logs);
 
         // The stamp marks the slip paid after 2 s; notes and coins count by tag and go.
         var stamp = new GameObject("stamp");

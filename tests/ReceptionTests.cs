@@ -111,7 +111,7 @@ public class ReceptionTests : EngineTest
 
         Engine.Do(() => fee.HideFeeSubmissionOrNot(new GameObject("Cheque")));
         Assert.True(fee.Cheque.activeSelf && fee.SecondScreen.activeSelf);
-        Type("Sa#m");
+        Type("Sa#mm");
         Assert.Equal("Sam", Txt(fee.NameForCheque).text);
         Engine.Run(3f);
         Assert.False(fee.gameObject.activeSelf);
