@@ -33,24 +33,51 @@ public class MiniLevelTests : EngineTest
     {
         var s = Make.With<ScarSurgery>();
         s.scarOnFace = Enumerable.Range(0, 7).Select(i => Make.Panel("scar" + i)).ToArray();
-        foreach (var t in new[] { s.iodine, s.scissor, s.tube, s.injection, s.laserTool, s.machine, s.iodineSpillOne, s.iodineSpillTwo, s.imageOne })
-            Tool(t);
+        var tray = new Vector3(50, 50, 0);
+        foreach (var t in new[] { s.iodine, s.scissor, s.tube, s.plaster, s.injection, s.laserTool, s.machine })
+        {
+            Tool(t).transform.position = tray;
+            foreach (var move in t.GetComponents<TweenPosition>()) move.to = tray;
+        }
+        // The spots and pointers take the tools; pimpleTwo takes the steps named One.
+        float x = -9;
+        foreach (var target in new[] { s.pimpleTwo, s.pimpleOne, s.injectionPointerOne, s.injectionPointerTwo, s.injectionPointerThree,
+            s.laserPointer, s.machinePointerOne, s.machinePointerTwo, s.machinePointerThree })
+        {
+            target.transform.position = new Vector3(x += 3, 0, 0);
+            target.AddComponent<BoxCollider2D>();
+            target.AddComponent<ScarSurgeryHit>().scarSurgery = s;
+        }
+        s.pimpleOne.SetActive(true);
+        s.pimpleTwo.SetActive(true);
+        foreach (var t in new[] { s.iodine, s.scissor })
+            for (int i = 0; i < 2; i++) t.GetComponents<TweenPosition>()[i].to = (i == 0 ? s.pimpleTwo : s.pimpleOne).transform.position;
         Make.Tween<TweenPosition>(s.tray);
-        foreach (var p in new[] { s.pimpleOne, s.pimpleTwo }) p.AddComponent<BoxCollider2D>();
+        Make.Tween<TweenScale>(s.iodineSpillOne, s.StartIodineOneSpill);
+        Make.Tween<TweenScale>(s.iodineSpillOne);
+        Make.Tween<TweenScale>(s.iodineSpillOne, s.IodineBackToTray);
+        Make.Tween<TweenScale>(s.iodineSpillTwo, s.StartIodineTwoSpill);
+        Make.Tween<TweenScale>(s.iodineSpillTwo);
+        Make.Tween<TweenScale>(s.iodineSpillTwo, s.IodineBackToTray);
+        Make.Tween<TweenScale>(s.imageOne);
+        Make.Tween<TweenScale>(s.imageOne);
         Make.Tween<TweenScale>(new GameObject("spill")).transform.SetParent(s.tube.transform);
         new GameObject("laser").transform.SetParent(s.laserTool.transform);
         s.laserTool.AddComponent<Animator>();
         s.injection.AddComponent<SpriteAnimation>();
-        s.iodine.GetComponents<TweenPosition>()[2].onFinished.AddListener(s.ResetIodine);
+        var iodine = s.iodine.GetComponents<TweenPosition>();
+        iodine[0].onFinished.AddListener(s.IodineOneSpill);
+        iodine[1].onFinished.AddListener(s.IodineTwoSpill);
+        iodine[2].onFinished.AddListener(s.ResetIodine);
+        s.scissor.GetComponents<TweenPosition>()[0].onFinished.AddListener(s.OnIodineOneHit);
+        s.scissor.GetComponents<TweenPosition>()[1].onFinished.AddListener(s.OnIodineTwoHit);
         s.injection.GetComponents<TweenPosition>()[2].onFinished.AddListener(s.RestInjectionAll);
         s.machine.GetComponents<TweenPosition>()[1].onFinished.AddListener(s.MachineReset);
         s.iodine.SetActive(true);
         s.backButton.SetActive(true);
         var gm = new GameObject("GM").AddComponent<Game_Manager>();
         gm.initialState = s.state = Game_Manager.GameState.ScarSurgeryScene;
-        var quit = Make.With<QuitPopUp>();
-        quit.state = Game_Manager.GameState.QuitPopUp;
-        quit.gameObject.SetActive(false);
+        var quit = Make.Menu<QuitPopUp>(Game_Manager.GameState.QuitPopUp);
         new GameObject("MenuManager").AddComponent<MenuManager>();
         Engine.Step();
         Assert.Equal(3, PlayerPrefs.GetInt("currentLevel"));
@@ -62,30 +89,30 @@ public class MiniLevelTests : EngineTest
         Engine.Do(quit.OnNoButtonPress);
         Assert.Equal(1, Time.timeScale);
 
-        Engine.Do(() => { s.IodineOneSpill(); s.StartIodineOneSpill(); s.IodineTwoSpill(); s.StartIodineTwoSpill(); });
-        Engine.Run(5.1f);
-        Engine.Do(s.IodineBackToTray);
-        Engine.Run(2.6f);
-        Assert.True(s.scissor.activeSelf && !s.iodine.activeSelf);
-        Engine.Do(() => { s.OnIodineOneHit(); s.OnIodineTwoHit(); });
-        Engine.Run(7.2f);
-        Engine.Do(() => { s.OnTubeOneAppear(); s.OnTubeTwoAppear(); });
-        Engine.Run(8.3f);
-        Engine.Do(s.PlasterTrayReverse);
-        Engine.Run(1.6f);
-        // The three injection spots set their flags; the return tween's end moves on to the laser.
-        gm.isInjectionOne = gm.isInJectionTwo = gm.isInJectionThree = true;
-        Engine.Do(s.TweenRotationPlay);
-        Engine.Run(5.7f);
-        Assert.True(s.laserTool.activeSelf);
-        Engine.Do(s.LaserAppear);
-        Engine.Run(8.2f);
-        Assert.True(s.machine.activeSelf);
-        foreach (var pass in new System.Action[] { s.MachineRotateAndImageScale, s.MachineRotateAndImageScaleAgain, s.MahineImageOneAppear })
+        // Iodine, scissor and cream on each spot in turn; a spot done with a tool takes it no more.
+        foreach (var (tool, next) in new[] { (s.iodine, s.scissor), (s.scissor, s.tube), (s.tube, s.plaster) })
         {
-            Engine.Do(pass);
-            Engine.Run(4.1f);
+            Player.Drop(tool, s.pimpleTwo, 10f);
+            Player.Drop(tool, s.pimpleTwo, 0.1f);
+            Assert.True(On<BoxCollider2D>(tool) && !s.pointerHandOne.activeSelf);
+            Player.Drop(tool, s.pimpleOne, 12f);
+            Assert.True(next.activeSelf && !tool.activeSelf);
         }
+        Player.Drop(s.plaster, s.pimpleTwo, 0.1f);
+        Assert.True(s.plasterOne.activeSelf && !s.plasterTwo.activeSelf);
+        Player.Drop(s.plaster, s.pimpleOne, 1.6f);
+        Assert.True(s.plasterTwo.activeSelf && s.injection.activeSelf);
+
+        // The injection on a spot that is not its own does nothing; each pointer takes it once.
+        Player.Drop(s.injection, s.pimpleOne, 0.1f);
+        Assert.True(On<BoxCollider2D>(s.injection) && !gm.isInjectionOne);
+        foreach (var p in new[] { s.injectionPointerOne, s.injectionPointerTwo, s.injectionPointerThree })
+            Player.Drop(s.injection, p, 4.2f);
+        Engine.Run(1.6f);
+        Player.Drop(s.laserTool, s.laserPointer, 8.2f);
+        Assert.True(s.machine.activeSelf && !s.laserTool.activeSelf);
+        foreach (var p in new[] { s.machinePointerOne, s.machinePointerTwo, s.machinePointerThree })
+            Player.Drop(s.machine, p, 4.1f);
         Engine.Run(2.1f);
         Assert.True(s.report.activeSelf && !s.backButton.activeSelf);
         Assert.All(s.scarOnFace, g => Assert.Equal(0f, g.GetComponent<Image>().canvasAlpha));
