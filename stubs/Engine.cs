@@ -154,7 +154,7 @@ namespace UnityEngine
             SceneManager.LoadPending();
         }
 
-        static IEnumerable<Component> Colliders(Type t)
+        static List<Component> Colliders(Type t)
         {
             return objects.Where(o => !o.destroyed && o.activeInHierarchy)
                 .SelectMany(o => o.components).Where(c => t.IsInstanceOfType(c) && ((Behaviour)c).enabled).ToList();
@@ -165,7 +165,7 @@ namespace UnityEngine
             var now = new HashSet<(Component, Component)>();
             foreach (var t in new[] { typeof(Collider2D), typeof(Collider) })
             {
-                var list = Colliders(t).ToList();
+                var list = Colliders(t);
                 for (int i = 0; i < list.Count; i++)
                     for (int j = i + 1; j < list.Count; j++)
                         if (list[i].gameObject != list[j].gameObject && Overlap(list[i], list[j]))
