@@ -70,6 +70,7 @@ public class ExitScript : MonoBehaviour
         {
             exitPanel.SetActive(false);
         }
+        isCheck = false;
     }
 
     void specialOffer()

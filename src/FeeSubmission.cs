@@ -117,7 +117,9 @@ public class FeeSubmission : MonoBehaviour
         {
             Customers.transform.GetChild(3).gameObject.SetActive(true);
         }
-        // Indications needs at least six children, one per value of Switch.
+        // Indications needs at least six children, one per value of Switch. The last field's
+        // indication, left on by a completed form, goes off.
+        Indications.transform.GetChild(5).gameObject.SetActive(false);
         Indications.transform.GetChild(Switch).gameObject.SetActive(true);
         Debug.Log("customer data loaded");
         // Scans five children, so Customers needs at least five. If several are active, the last
@@ -293,12 +295,12 @@ public class FeeSubmission : MonoBehaviour
 
                     }
                     // The last field turns its indication off and back on, so it stays visible;
-                    // Switch stays 5, so further keys index past the doctor name once the form is
-                    // done.
+                    // input stops until the cheque screen re-arms it.
                     if (counterForDocName == DoctorNameC.Length)
                     {
                         Indications.transform.GetChild(Switch).gameObject.SetActive(false);
                         Indications.transform.GetChild(Switch).gameObject.SetActive(true);
+                        CheckInput = false;
                         Debug.Log("Form Complete");
                         afterForm();
                     }
@@ -318,11 +320,11 @@ public class FeeSubmission : MonoBehaviour
                 {
 
                 }
-                // Starts the transfer bar in Update; nothing here blocks more keys, so a further
-                // press indexes past the end of NameC.
+                // Starts the transfer bar in Update and stops input until the panel is shown again.
                 if (counterForChequeName == NameC.Length)
                 {
                     CheckFeeCheque = true;
+                    CheckInput = false;
                 }
             }
         }

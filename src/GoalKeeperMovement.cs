@@ -12,7 +12,7 @@ public class GoalKeeperMovement : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-
+        myposition = transform.position;
     }
 
     // Update is called once per frame

@@ -585,7 +585,7 @@ public class HairTransplant : BaseMenu
 
 	public void IodineSpillFade()												//Performing iodine spill fade off
 	{
-		CancelInvoke("IodineSpillfade");
+		CancelInvoke("IodineSpillFade");
 
 		if(checkScissorindex == 1)												//If 1st scissor will use
 		{
@@ -1063,11 +1063,10 @@ public class HairTransplant : BaseMenu
 	public override void OnBackBtnPress ()
 	{
 		// Setting timeScale to 0 pauses every WaitForSeconds coroutine and pending Invoke in this
-		// stage. Only the unscaled CrossFadeAlpha fades keep moving. This happens even when the
-		// report is showing and no pop-up is pushed.
-		Time.timeScale = 0f;
-		// Once the report is visible, back input no longer opens the quit pop-up.
+		// stage. Only the unscaled CrossFadeAlpha fades keep moving.
+		// Once the report is visible, back input neither pauses nor opens the quit pop-up.
 		if (!report.activeSelf) {
+			Time.timeScale = 0f;
 			Singleton<MenuManager>.Instance.PushMenu (Game_Manager.GameState.QuitPopUp);
 		}
 	} 

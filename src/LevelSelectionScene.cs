@@ -166,6 +166,7 @@ public class LevelSelectionScene : BaseMenu
             levelLockTwo.SetActive(false);
             levelLockThree.SetActive(false);
             levelLockFour.SetActive(false);
+            idelOne.SetActive(false);
             idelSix.SetActive(true);
             buttonLevelOne.enabled = true;
             buttonLevelTwo.enabled = true;

@@ -286,7 +286,6 @@ public class MainActivities : BaseMenu
         }
         CustomersActivityCounter++;
 
-        CheckTimebar = false;
         TimeBarImage.GetComponent<Image>().fillAmount = 1f;
         TimeBarImage.SetActive(false);
         TimeBarImage.transform.parent.gameObject.SetActive(false);
@@ -294,8 +293,8 @@ public class MainActivities : BaseMenu
     }
 
     /// <summary>
-    /// With counttime at most 1 none of the inner branches can match, so no stars are set here;
-    /// only the score is written back unchanged.
+    /// Three stars within the first minute or so, two at 2, one at 3, none from 4 minutes on; every
+    /// branch shows the window. Only the score is written back unchanged.
     /// </summary>
     void SetLevelCompleteWindow()
     {
@@ -303,12 +302,17 @@ public class MainActivities : BaseMenu
         int score = PlayerPrefs.GetInt("Score");
         if (counttime <= 1)
         {
+            SetStars(3);
+        }
+        else
+        {
             if (counttime == 2)
             {
                 SetStars(2);
             }
             if (counttime == 3)
             {
+                SetStars(1);
             }
             if (counttime >= 4)
             {

@@ -715,11 +715,10 @@ public class NoseSurgery : BaseMenu
     {
         Debug.Log("Why am called ??? ->  " + name);
         // With timeScale at 0, the Invoke timers and WaitForSeconds waits in this class stop until
-        // something sets timeScale back.
-        Time.timeScale = 0f;
-        // No quit popup is pushed once the report is showing, though time is still paused.
+        // something sets timeScale back. Once the report is showing, neither happens.
         if (!report.activeSelf)
         {
+          Time.timeScale = 0f;
           MenuManager.Instance.PushMenu(Game_Manager.GameState.QuitPopUp);
         }
     }

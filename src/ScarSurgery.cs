@@ -547,8 +547,8 @@ public class ScarSurgery : BaseMenu {
 	#endregion
 	#region OnBackButtonPressed
 	public override void OnBackBtnPress () {
-		Time.timeScale = 0f;
 		if (!report.activeSelf) {
+			Time.timeScale = 0f;
 			MenuManager.Instance.PushMenu(Game_Manager.GameState.QuitPopUp);
 		}
 		

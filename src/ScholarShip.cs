@@ -80,7 +80,7 @@ public class ScholarShip : MonoBehaviour {
 	/// </summary>
 	public void InputFromKeyBoard(GameObject Key){
 
-		if (Key.transform.name.ToString() == NameC [counterForName].ToString()) {
+		if (counterForName < NameC.Length && Key.transform.name.ToString() == NameC [counterForName].ToString()) {
 			NameForCheque.GetComponent<Text>().text = NameForCheque.GetComponent<Text>().text + Key.transform.name.ToString();
 
 			counterForName ++;

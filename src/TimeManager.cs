@@ -15,6 +15,7 @@ public class TimeManager : MonoBehaviour {
     public bool stop;
     int t;
     Text showText;
+    IEnumerator timeRoutine;
     void Awake()
         {
         _instance = this;
@@ -25,13 +26,16 @@ public class TimeManager : MonoBehaviour {
 		
 	}
     /// <summary>
-    /// Sets the flag as well as calling StopCoroutine by name. The coroutine is started from an
-    /// IEnumerator, so the named stop may not end it; the flag ends the loop on its next check.
+    /// Sets the flag and stops the running countdown, so a timer started again at once runs alone.
     /// </summary>
     public void stopC()
     {
         stop = true;
-        StopCoroutine("TimeCoroutine");
+        // With no countdown started there is nothing to stop.
+        if (timeRoutine != null)
+        {
+            StopCoroutine(timeRoutine);
+        }
     }
     /// <summary>
     /// The time is stored in shared fields, so a second call replaces the first call's text and
@@ -42,7 +46,8 @@ public class TimeManager : MonoBehaviour {
         t = tag;
         showText = s;
         stop = false;
-        StartCoroutine(TimeCoroutine());
+        timeRoutine = TimeCoroutine();
+        StartCoroutine(timeRoutine);
     }
     public IEnumerator TimeCoroutine()
     {

@@ -51,7 +51,7 @@ public class UIDragObject : MonoBehaviour
             // Adjust the target's position for the object's anchor position
             var dist = 0.0f;
             mPlane.Raycast(ray, out dist);
-            mValidPos = ray.GetPoint(dist);
+            mTargetPos = ray.GetPoint(dist);
 
           
         }

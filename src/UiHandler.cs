@@ -80,8 +80,44 @@ public class UiHandler : MonoBehaviour
     }
     public void retry()
     {
+        ResetCounters();
         sm.playButtonAudio();
+        // From the pause panel timeScale is 0; the retried level starts running.
+        if (PlayerPrefs.GetInt("Boost") == 1)
+        {
+            Time.timeScale = 2;
+        }
+        else
+        {
+            Time.timeScale = 1;
+        }
         SceneManager.LoadScene(Application.loadedLevel);
+    }
+
+    /// <summary>
+    /// Zeroes the static tool counters, which survive LoadScene, so the next level starts afresh.
+    /// </summary>
+    void ResetCounters()
+    {
+        ShampooBrush.bubleCounter = 0;
+        iceBag.iceCounter = 0;
+        sandBag.sandCounter = 0;
+        spray.sprayCounter = 0;
+        plucker.thronCalculator = 0f;
+        bandage.bandageCounter = 0;
+        GameHandler.toolCounter = 0;
+        HandsHolder.BandageHandCounter = 0;
+        HandsHolder.BandageHandCounterFemale = 0;
+        HandsHolder.IceHandCounter = 0;
+        HandsHolder.IceHandCounterFemale = 0;
+        HandsHolder.PluckerHandCounter = 0;
+        HandsHolder.PluckerHandCounterFemale = 0;
+        HandsHolder.SandHandCounter = 0;
+        HandsHolder.SandHandCounterFemale = 0;
+        HandsHolder.ScissorHandCounter = 0;
+        HandsHolder.ScissorHandCounterFemale = 0;
+        HandsHolder.SprayHandCounter = 0;
+        HandsHolder.SprayHandCounterFemale = 0;
     }
 
     public void home()
@@ -128,11 +164,12 @@ public class UiHandler : MonoBehaviour
         GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, "Level" + PlayerPrefs.GetInt("CharacterIndex") + " Quit");
     }
     /// <summary>
-    /// Unlike home, this sends no analytics, shows no interstitial and leaves the static counters
-    /// as they are.
+    /// Unlike home, this sends no analytics and shows no interstitial; like it, it zeroes the static
+    /// counters.
     /// </summary>
     public void homeFail()
     {
+        ResetCounters();
         sm.playButtonAudio();
         if (PlayerPrefs.GetInt("Boost") == 1)
         {

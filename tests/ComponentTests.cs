@@ -36,12 +36,12 @@ public class ComponentTests : EngineTest
         text.gameObject.AddComponent<HrefManager>().hyperLinkDetails.Add(new HyperLinkDetails { hyperlinkName = "site", hyperlinkURL = "https://example.org" });
         Engine.Step();
 
-        // The drag follows the pointer (a little below and in front); release snaps to the press point.
+        // The drag follows the pointer (a little below and in front); release snaps back.
         UICamera.Press(drag.gameObject, new Vector2(712, 360));
         UICamera.Drag(drag.gameObject, new Vector2(1000, 360));
         Assert.Equal(new Vector3(5, -0.2f, -2), drag.transform.position);
         UICamera.Release(drag.gameObject);
-        Assert.Equal(new Vector3(1, 0, 0), drag.transform.position);
+        Assert.Equal(new Vector3(0, 0, 0), drag.transform.position);
 
         Engine.Do(() => button.OnPointerDown(new PointerEventData()));
         Assert.True(anim.bools["pressed"]);
@@ -63,6 +63,9 @@ public class ComponentTests : EngineTest
         events.gameObject.SetActive(false);
         Assert.Equal(new[] { "enable", "start", "trigger", "disable" }, fired);
 
+        text.gameObject.SetActive(false);
+        text.gameObject.SetActive(true);
+        Engine.Step();
         text.ClickLink("help");
         Assert.Empty(Application.openedURLs);
         text.ClickLink("site");

@@ -91,10 +91,10 @@ public class LevelEndTests : EngineTest
         Assert.True(holder.noRewardedPanel.activeSelf);
         Assert.False(holder.watchVideoHeadUpgradePanel.activeSelf);
 
-        // The report shown: back pauses without the pop-up; next saves levelFive and pops to the map.
+        // The report shown: back neither pauses nor opens the pop-up; next saves levelFive and pops to the map.
         Engine.Do(ht.BackToLevelSelection);
         Player.Escape();
-        Assert.Equal(0, Time.timeScale);
+        Assert.Equal(1, Time.timeScale);
         Assert.False(quit.activeSelf);
         Engine.Do(ht.OnNextButtonPress);
         Assert.Equal(1, PlayerPrefs.GetInt("levelFive"));
@@ -103,7 +103,6 @@ public class LevelEndTests : EngineTest
         Assert.False(ht.gameObject.activeSelf);
 
         // The surgery again, tool by tool, up to the media scene.
-        Time.timeScale = 1;
         SceneManager.LoadScene(6);
         Engine.Step();
         Player.Drop(ht.marker, headHit, 8.5f);
@@ -248,6 +247,14 @@ public class LevelEndTests : EngineTest
         Engine.Do(ui.watchVideoSpecial);
         Assert.Equal(new[] { 1, 2, 3, 5, 4 }, codes);
 
+        // Retry from the pause panel: counters zeroed, time restored, the same scene.
+        GameHandler.toolCounter = 3;
+        Engine.Do(ui.pauseButton);
+        Engine.Do(ui.retry);
+        Engine.Run(0.04f);
+        Assert.Equal(0, GameHandler.toolCounter);
+        Assert.Equal(2, Time.timeScale);
+
         // Home: counters zeroed, analytics, the main menu.
         GameHandler.toolCounter = 3;
         ShampooBrush.bubleCounter = 2;
@@ -258,6 +265,13 @@ public class LevelEndTests : EngineTest
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(new[] { "Complete Level3 Complete", "Complete Level3 Complete", "Fail Level3 Quit" },
             GameAnalyticsSDK.GameAnalytics.events);
+
+        // homeFail, after a failed level: counters zeroed too.
+        SceneManager.LoadScene(5);
+        Engine.Step();
+        GameHandler.toolCounter = 3;
+        Engine.Do(ui.homeFail);
+        Assert.Equal(0, GameHandler.toolCounter);
     }
 
     [Fact]

@@ -119,9 +119,9 @@ public class MiniLevelTests : EngineTest
         Engine.Do(s.OnNextButtonPress);
         Assert.Equal(1, PlayerPrefs.GetInt("levelFour"));
 
-        // Back with the report up: paused, no pop-up.
+        // Back with the report up: no pause, no pop-up.
         Engine.Do(s.LevelBack);
-        Assert.Equal(0, Time.timeScale);
+        Assert.Equal(1, Time.timeScale);
         Assert.Equal(Game_Manager.GameState.ScarSurgeryScene, gm.Stack_Peek);
     }
 
@@ -299,7 +299,19 @@ public class MiniLevelTests : EngineTest
         Engine.Do(pause.No);
         Engine.Run(1f);
         Assert.Equal("00:2", T(m.TimerText).text);
-        Assert.DoesNotContain("TimeImageBar Fixed Update", Debug.logs);
+
+        // The bar, emptied by its scene, offers the second chance once (refilled to 0.7), then fails.
+        bar.fillAmount = 0;
+        Engine.Step();
+        Assert.True(m.RewardedPanel.activeSelf);
+        Engine.Do(m.CompleteReward);
+        Assert.True(bar.fillAmount == 0.7f && !m.RewardedPanel.activeSelf);
+        m.Panels[0].SetActive(true);
+        bar.fillAmount = 0;
+        Engine.Step();
+        Assert.False(m.RewardedPanel.activeSelf || m.Panels[0].activeSelf);
+        Assert.True(m.LevelFailedWindow.activeSelf);
+        Assert.Equal("Earned Coins 0", T(m.FailToEarnedCoins).text);
 
         // The stamp marks the slip paid after 2 s; notes and coins count by tag and go.
         var stamp = new GameObject("stamp");

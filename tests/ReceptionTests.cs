@@ -82,7 +82,7 @@ public class ReceptionTests : EngineTest
 
         Engine.Do(rh.startTimer);
         Assert.Equal("89", TimeManager._instance.timeText[1].text);
-        Type("Sx#am1234567");
+        Type("Sx#am12345677");
         Assert.Equal("Sam", Txt(fee.Name).text);
         Assert.Equal("7", Txt(fee.DocName).text);
         Assert.False(gh.form.activeSelf);
@@ -113,6 +113,7 @@ public class ReceptionTests : EngineTest
         Assert.True(fee.Cheque.activeSelf && fee.SecondScreen.activeSelf);
         Type("Sa#mm");
         Assert.Equal("Sam", Txt(fee.NameForCheque).text);
+        Assert.DoesNotContain(Debug.logs, l => l.Contains("Exception"));
         Engine.Run(3f);
         Assert.False(fee.gameObject.activeSelf);
 
@@ -164,8 +165,12 @@ public class ReceptionTests : EngineTest
         Assert.Equal("29", TimeManager._instance.timeText[1].text);
         Assert.False(rh.moreTimeRewardedVideoPanel.activeSelf);
         Engine.Do(TimeManager._instance.stopC);
+        Engine.Do(rh.startTimer);
+        Engine.Run(1.05f);
+        Assert.Equal("28", TimeManager._instance.timeText[1].text);
+        Engine.Do(TimeManager._instance.stopC);
         Engine.Run(2f);
-        Assert.Equal("29", TimeManager._instance.timeText[1].text);
+        Assert.Equal("28", TimeManager._instance.timeText[1].text);
         Assert.False(rh.levelFailPanel.activeSelf);
 
         ConsoliAds.videoAvailable = false;

@@ -172,9 +172,8 @@ public class SurgeryTests : EngineTest
         nose.report.SetActive(true);
         Engine.Do(nose.LevelBack);
         Assert.False(quit.gameObject.activeSelf);
-        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(1f, Time.timeScale);
         nose.report.SetActive(false);
-        Time.timeScale = 1;
         Surgery(5);
         Engine.Run(0.6f);
         Assert.Equal(9, SceneManager.GetActiveScene().buildIndex);
