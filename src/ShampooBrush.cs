@@ -12,9 +12,9 @@ public class ShampooBrush : MonoBehaviour {
     /// </summary>
     public static float bubleCounter = 0;
 
-    private Color tmp;
-    private Color tmp2;
-    private Color tmp3;
+    private Color targetColor;
+    private Color foamColor;
+    private Color clearFoamColor;
     public static ShampooBrush _instance;
     GameHandler gh;
     _SoundManager sm;
@@ -27,7 +27,7 @@ public class ShampooBrush : MonoBehaviour {
         sm = _SoundManager.Instance;
 
         gh = GameHandler._instance;
-        tmp3 = Color.white;
+        clearFoamColor = Color.white;
 	}
 
     /// <summary>
@@ -57,36 +57,36 @@ public class ShampooBrush : MonoBehaviour {
             gh.faceExpression4.GetComponent<SpriteAnimation>().ResetToBeginning();
             gh.faceExpression4.GetComponent<SpriteAnimation>().enabled = true;
             gh.faceExpression4.SetActive(true);
-            tmp = other.gameObject.GetComponent<UnityEngine.UI.Image>().color;
+            targetColor = other.gameObject.GetComponent<UnityEngine.UI.Image>().color;
             if (PlayerPrefs.GetInt("EmergencyBooster") == 1)
             {
-                tmp.a -= _SoundManager.Instance.shampooAlpha*2;
+                targetColor.a -= _SoundManager.Instance.shampooAlpha*2;
             }
             else
             {
-                tmp.a -= _SoundManager.Instance.shampooAlpha;
+                targetColor.a -= _SoundManager.Instance.shampooAlpha;
             }
             
-            tmp2 = gameObject.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().color;
+            foamColor = gameObject.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().color;
             if (PlayerPrefs.GetInt("EmergencyBooster") == 1)
             {
-                tmp2.a += _SoundManager.Instance.shampooAlpha*2;
+                foamColor.a += _SoundManager.Instance.shampooAlpha*2;
             }
             else
             {
-                tmp2.a += _SoundManager.Instance.shampooAlpha;
+                foamColor.a += _SoundManager.Instance.shampooAlpha;
             }
 
-            other.gameObject.GetComponent<UnityEngine.UI.Image>().color = tmp;
-            gameObject.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().color = tmp2;
+            other.gameObject.GetComponent<UnityEngine.UI.Image>().color = targetColor;
+            gameObject.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().color = foamColor;
             Debug.Log(other.gameObject.name);
 
             // The collider is turned off before the count so the same target cannot be counted
             // twice.
-            if (tmp.a <= 0)
+            if (targetColor.a <= 0)
             {
                 other.gameObject.GetComponent<BoxCollider2D>().enabled = false;
-                other.gameObject.transform.GetChild(0).transform.gameObject.SetActive(true);
+                other.gameObject.transform.GetChild(0).gameObject.SetActive(true);
                 gh.handHolder[1].SetActive(false);
                 // Clears the foam and briefly disables the brush so the next target starts fresh.
                 StartCoroutine(cleanReset());
@@ -124,8 +124,8 @@ public class ShampooBrush : MonoBehaviour {
     /// </summary>
     IEnumerator cleanReset()
     {
-        tmp3.a = 0;
-        gameObject.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().color = tmp3;
+        clearFoamColor.a = 0;
+        gameObject.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().color = clearFoamColor;
         gameObject.GetComponent<BoxCollider2D>().enabled = false;
         Debug.Log("OFF");
         

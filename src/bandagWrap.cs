@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class bandagWrap : MonoBehaviour
 {
-    bool check;
+    bool isFilling;
 
     int counter;
 
@@ -30,7 +30,7 @@ public class bandagWrap : MonoBehaviour
         if(other.tag == "wrap")
         {
             // Stays true until the current image is full; the coroutine loops on it.
-            check = true;
+            isFilling = true;
             other.GetComponent<BoxCollider2D>().enabled = false;
             StartCoroutine(wrapping(other.gameObject));
         }
@@ -38,7 +38,7 @@ public class bandagWrap : MonoBehaviour
 
     IEnumerator wrapping(GameObject wrapImg)
     {
-        while (check)
+        while (isFilling)
         {
             yield return new WaitForSeconds(0.05f);
             // Fill rises by 0.2 each 0.05 seconds, so a wrap fills in about five steps, a quarter
@@ -46,7 +46,7 @@ public class bandagWrap : MonoBehaviour
             wrapImg.GetComponent<Image>().fillAmount += 0.2f;
             if (wrapImg.GetComponent<Image>().fillAmount >= 1)
             {
-                check = false;
+                isFilling = false;
 
                 if(counter == 4)
                 {

@@ -12,14 +12,14 @@ public class bandage : MonoBehaviour
     /// Static, so the count survives reloading the scene and is only reset by code that assigns it.
     /// </summary>
     public static float bandageCounter = 0;
-    Color tmp;
+    Color bandageColor;
     GameHandler gh;
 
     // Use this for initialization
     void Start()
     {
         gh = GameHandler._instance;
-        tmp = Color.white;
+        bandageColor = Color.white;
     }
 
     // Update is called once per frame
@@ -70,13 +70,13 @@ public class bandage : MonoBehaviour
     IEnumerator dragOff()
     {
         // Hides the bandage and blocks new hits for 1.5 seconds so one drag cannot count twice.
-        tmp.a = 0;
-        gameObject.GetComponent<Image>().color = tmp;
+        bandageColor.a = 0;
+        gameObject.GetComponent<Image>().color = bandageColor;
         gameObject.GetComponent<BoxCollider2D>().enabled = false;
         Debug.Log("OFF");
         yield return new WaitForSeconds(1.5f);
-        tmp.a = 1;
+        bandageColor.a = 1;
         gameObject.GetComponent<BoxCollider2D>().enabled = true;
-        gameObject.GetComponent<Image>().color = tmp;
+        gameObject.GetComponent<Image>().color = bandageColor;
     }
 }

@@ -12,7 +12,7 @@ public class iceBag : MonoBehaviour
     /// completes the ice step.
     /// </summary>
     public static float iceCounter = 0;
-    Color tmp;
+    Color targetColor;
     GameHandler gh;
 
     public static iceBag _instance;
@@ -35,27 +35,27 @@ public class iceBag : MonoBehaviour
     {
         if (other.gameObject.tag == "ice")
         {
-            tmp = other.gameObject.GetComponent<UnityEngine.UI.Image>().color;
+            targetColor = other.gameObject.GetComponent<UnityEngine.UI.Image>().color;
             if (PlayerPrefs.GetInt("EmergencyBooster") == 1)
             {
                 // Alpha falls by iceAlpha per second, doubled when EmergencyBooster is 1. For
                 // example, with iceAlpha 0.5 a target goes from 1 to 0 in 2 seconds, or 1 second
                 // with the booster.
-                tmp.a -= _SoundManager.Instance.iceAlpha * 2 * Time.deltaTime;
+                targetColor.a -= _SoundManager.Instance.iceAlpha * 2 * Time.deltaTime;
             }
             else
             {
-                tmp.a -= _SoundManager.Instance.iceAlpha * Time.deltaTime;
+                targetColor.a -= _SoundManager.Instance.iceAlpha * Time.deltaTime;
             }
 
-            other.gameObject.GetComponent<UnityEngine.UI.Image>().color = tmp;
+            other.gameObject.GetComponent<UnityEngine.UI.Image>().color = targetColor;
             Debug.Log(other.gameObject.name);
-            if (tmp.a <= 0)
+            if (targetColor.a <= 0)
             {
                 // Disabling the collider stops further trigger callbacks from this target. This is
                 // what keeps it from being counted again on later frames.
                 other.gameObject.GetComponent<BoxCollider2D>().enabled = false;
-                other.gameObject.transform.transform.GetChild(0).gameObject.SetActive(true);
+                other.gameObject.transform.GetChild(0).gameObject.SetActive(true);
                 gh.handHolder[4].SetActive(false);
                 iceCounter++;
                 // The fill is the count over 2, so one target gives 0.5 and two give 1.
@@ -90,22 +90,22 @@ public class iceBag : MonoBehaviour
         }
         else if (other.gameObject.tag == "ice1")
         {
-            tmp = other.gameObject.GetComponent<UnityEngine.UI.Image>().color;
+            targetColor = other.gameObject.GetComponent<UnityEngine.UI.Image>().color;
             if (PlayerPrefs.GetInt("EmergencyBooster") == 1)
             {
-                tmp.a -= _SoundManager.Instance.iceAlpha * 2 * Time.deltaTime;
+                targetColor.a -= _SoundManager.Instance.iceAlpha * 2 * Time.deltaTime;
             }
             else
             {
-                tmp.a -= _SoundManager.Instance.iceAlpha * Time.deltaTime;
+                targetColor.a -= _SoundManager.Instance.iceAlpha * Time.deltaTime;
             }
 
-            other.gameObject.GetComponent<UnityEngine.UI.Image>().color = tmp;
+            other.gameObject.GetComponent<UnityEngine.UI.Image>().color = targetColor;
             Debug.Log(other.gameObject.name);
-            if (tmp.a <= 0)
+            if (targetColor.a <= 0)
             {
                 other.gameObject.GetComponent<BoxCollider2D>().enabled = false;
-                other.gameObject.transform.transform.GetChild(0).gameObject.SetActive(true);
+                other.gameObject.transform.GetChild(0).gameObject.SetActive(true);
                 gh.handHolder[4].SetActive(false);
                 iceCounter++;
                 gh.statusBars[4].GetComponent<UnityEngine.UI.Image>().fillAmount = iceCounter / 2f;

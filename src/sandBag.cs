@@ -12,7 +12,7 @@ public class sandBag : MonoBehaviour {
     /// </summary>
     public static float sandCounter = 0;
 
-    private Color tmp;
+    private Color targetColor;
     GameHandler gh;
 
     public static sandBag _instance;
@@ -38,26 +38,26 @@ public class sandBag : MonoBehaviour {
     {
         if (other.gameObject.tag == "SandBag")
         {
-            tmp = other.gameObject.GetComponent<UnityEngine.UI.Image>().color;
+            targetColor = other.gameObject.GetComponent<UnityEngine.UI.Image>().color;
             // The booster doubles the fade rate: with sandAlpha 0.5 an opaque bag clears in 1
             // second instead of 2.
             if (PlayerPrefs.GetInt("EmergencyBooster") == 1)
             {
-                tmp.a -= _SoundManager.Instance.sandAlpha*2 * Time.deltaTime;
+                targetColor.a -= _SoundManager.Instance.sandAlpha*2 * Time.deltaTime;
             }
             else
             {
-                tmp.a -= _SoundManager.Instance.sandAlpha * Time.deltaTime;
+                targetColor.a -= _SoundManager.Instance.sandAlpha * Time.deltaTime;
             }
 
-            other.gameObject.GetComponent<UnityEngine.UI.Image>().color = tmp;
+            other.gameObject.GetComponent<UnityEngine.UI.Image>().color = targetColor;
             Debug.Log(other.gameObject.name);
             // Disabling the target's collider in this branch stops further stay callbacks for it,
             // so each target adds to sandCounter only once.
-            if (tmp.a <= 0)
+            if (targetColor.a <= 0)
             {
                 other.gameObject.GetComponent<BoxCollider2D>().enabled = false;
-                other.gameObject.transform.GetChild(0).transform.gameObject.SetActive(true);
+                other.gameObject.transform.GetChild(0).gameObject.SetActive(true);
                 gh.handHolder[5].SetActive(false);
                 sandCounter++;
                 // Float division: one cleared bag gives a fill of 0.5 and two give 1.0.
@@ -95,22 +95,22 @@ public class sandBag : MonoBehaviour {
         // cleared targets ends the stage.
         if (other.gameObject.tag == "SandBag1")
         {
-            tmp = other.gameObject.GetComponent<UnityEngine.UI.Image>().color;
+            targetColor = other.gameObject.GetComponent<UnityEngine.UI.Image>().color;
             if (PlayerPrefs.GetInt("EmergencyBooster") == 1)
             {
-                tmp.a -= _SoundManager.Instance.sandAlpha * 2 * Time.deltaTime;
+                targetColor.a -= _SoundManager.Instance.sandAlpha * 2 * Time.deltaTime;
             }
             else
             {
-                tmp.a -= _SoundManager.Instance.sandAlpha * Time.deltaTime;
+                targetColor.a -= _SoundManager.Instance.sandAlpha * Time.deltaTime;
             }
 
-            other.gameObject.GetComponent<UnityEngine.UI.Image>().color = tmp;
+            other.gameObject.GetComponent<UnityEngine.UI.Image>().color = targetColor;
             Debug.Log(other.gameObject.name);
-            if (tmp.a <= 0)
+            if (targetColor.a <= 0)
             {
                 other.gameObject.GetComponent<BoxCollider2D>().enabled = false;
-                other.gameObject.transform.GetChild(0).transform.gameObject.SetActive(true);
+                other.gameObject.transform.GetChild(0).gameObject.SetActive(true);
                 gh.handHolder[5].SetActive(false);
                 sandCounter++;
                 gh.statusBars[5].GetComponent<UnityEngine.UI.Image>().fillAmount = sandCounter / 2;

@@ -9,7 +9,7 @@ public class spray : MonoBehaviour {
     /// Static, so it is shared by every instance and lasts across levels.
     /// </summary>
     public static float sprayCounter = 0;
-    private Color tmp;
+    private Color targetColor;
     public static spray _instance;
     GameHandler gh;
     _SoundManager sm;
@@ -31,24 +31,24 @@ public class spray : MonoBehaviour {
     {
         if (other.gameObject.tag == "spray")
         {
-            tmp = other.gameObject.GetComponent<UnityEngine.UI.Image>().color;
+            targetColor = other.gameObject.GetComponent<UnityEngine.UI.Image>().color;
             if (PlayerPrefs.GetInt("EmergencyBooster") == 1)
             {
                 // The fade is a per-second rate; the booster doubles it.
-                tmp.a -= _SoundManager.Instance.sprayAlpha * 2 * Time.deltaTime;
+                targetColor.a -= _SoundManager.Instance.sprayAlpha * 2 * Time.deltaTime;
             }
             else
             {
-                tmp.a -= _SoundManager.Instance.sprayAlpha * Time.deltaTime;
+                targetColor.a -= _SoundManager.Instance.sprayAlpha * Time.deltaTime;
             }
-            other.gameObject.GetComponent<UnityEngine.UI.Image>().color = tmp;
+            other.gameObject.GetComponent<UnityEngine.UI.Image>().color = targetColor;
             Debug.Log(other.gameObject.name);
             // Disabling the target's collider stops further stay callbacks, so each target is
             // counted once.
-            if (tmp.a <= 0)
+            if (targetColor.a <= 0)
             {
                 other.gameObject.GetComponent<BoxCollider2D>().enabled = false;
-                other.gameObject.transform.GetChild(0).transform.gameObject.SetActive(true);
+                other.gameObject.transform.GetChild(0).gameObject.SetActive(true);
                 gh.handHolder[3].SetActive(false);
                 sprayCounter++;
                 // Float division: each cleared target adds a third, 1/3, 2/3, then 1.
