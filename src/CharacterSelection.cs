@@ -188,28 +188,28 @@ public class CharacterSelection : BaseMenu
 	/// </summary>
 	public void OnCharacterOnePress (){
 		Debug.Log ("Character One Press ...");
-		PlayerPrefs.SetInt ("SelectedPatient", ((int)1));
+		PlayerPrefs.SetInt ("SelectedPatient", 1);
 		PlayerPrefs.Save ();
 		MenuManager.Instance.PushMenu (Game_Manager.GameState.NoseSurgery);
 	}
 
 	public void OnCharacterTwoPress (){
 		Debug.Log ("Character Two Press ...");
-		PlayerPrefs.SetInt ("SelectedPatient", ((int)2));
+		PlayerPrefs.SetInt ("SelectedPatient", 2);
 		PlayerPrefs.Save ();
 		MenuManager.Instance.PushMenu (Game_Manager.GameState.NoseSurgery);
 	}
 
 	public void OnCharacterThreePress (){
 		Debug.Log ("Character Three Press ...");
-		PlayerPrefs.SetInt ("SelectedPatient", ((int)3));
+		PlayerPrefs.SetInt ("SelectedPatient", 3);
 		PlayerPrefs.Save ();
 		MenuManager.Instance.PushMenu (Game_Manager.GameState.NoseSurgery);
 	}
 
 	public void OnCharacterFourPress (){
 		Debug.Log ("Character Four Press ...");
-		PlayerPrefs.SetInt ("SelectedPatient", ((int)4));
+		PlayerPrefs.SetInt ("SelectedPatient", 4);
 		PlayerPrefs.Save ();
 		MenuManager.Instance.PushMenu (Game_Manager.GameState.NoseSurgery);
 	}
@@ -223,11 +223,11 @@ public class CharacterSelection : BaseMenu
 		Debug.Log ("Character :"+tempButton.transform.name);
 		// Only the patient right after the last selected one may be unlocked: with SelectedPatient
 		// 2, only button "3" opens the video offer.
-		string character = (PlayerPrefs.GetInt ("SelectedPatient") + 1).ToString ();
-		Debug.Log (tempButton.name+"--"+character);
-		Debug.Log (tempButton.name.Equals(character));
+		string nextPatient = (PlayerPrefs.GetInt ("SelectedPatient") + 1).ToString ();
+		Debug.Log (tempButton.name+"--"+nextPatient);
+		Debug.Log (tempButton.name.Equals(nextPatient));
 
-		if (tempButton.name.Equals (character)) {
+		if (tempButton.name.Equals (nextPatient)) {
 			headingOne.SetActive (true);
 			buttonVideo.SetActive (true);
 			headingTwo.SetActive (false);

@@ -10,7 +10,7 @@ public class ExitScript : MonoBehaviour
     public GameObject congratsPanel, watchVideoButton;
 
 
-    bool isCheck = false;
+    bool isExitPromptOpen = false;
     public static ExitScript _instance;
 
     void Awake()
@@ -29,8 +29,8 @@ public class ExitScript : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             // Each Escape press flips between opening the offer and closing the exit panel.
-            isCheck = !isCheck;
-            if (isCheck)
+            isExitPromptOpen = !isExitPromptOpen;
+            if (isExitPromptOpen)
             {
                 btn_sound.GetComponent<AudioSource>().Play();
                 // Scenes without an exit panel just play the sound.
@@ -70,7 +70,7 @@ public class ExitScript : MonoBehaviour
         {
             exitPanel.SetActive(false);
         }
-        isCheck = false;
+        isExitPromptOpen = false;
     }
 
     void specialOffer()

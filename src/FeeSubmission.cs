@@ -346,24 +346,24 @@ public class FeeSubmission : MonoBehaviour
 
     public void GenerateFee()
     {
-        // Range with ints excludes the max, so R is 200 to 699. Retrying until R divides by 5
+        // Range with ints excludes the max, so fee is 200 to 699. Retrying until fee divides by 5
         // yields multiples of 5 from 200 to 695, e.g. 203 is rejected, 205 kept.
-        int R = UnityEngine.Random.Range(200, 700);
+        int fee = UnityEngine.Random.Range(200, 700);
         bool CheckRandom = true;
         while (CheckRandom)
         {
             CheckRandom = false;
-            if (R % 5 == 0)
+            if (fee % 5 == 0)
             {
                 CheckRandom = false;
             }
             else
             {
-                R = UnityEngine.Random.Range(200, 700);
+                fee = UnityEngine.Random.Range(200, 700);
                 CheckRandom = true;
             }
         }
-        StartCoroutine(Processing(R));
+        StartCoroutine(Processing(fee));
 
     }
 
@@ -394,7 +394,7 @@ public class FeeSubmission : MonoBehaviour
     /// </summary>
     public void HideFeeSubmissionOrNot(GameObject Option)
     {
-        if (Option.gameObject.name == "Cheque")
+        if (Option.name == "Cheque")
         {
             Cheque.SetActive(true);
             Card.SetActive(false);

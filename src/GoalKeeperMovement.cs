@@ -7,18 +7,18 @@ using UnityEngine.UI;
 public class GoalKeeperMovement : MonoBehaviour
 {
     Vector2 touchPosition;
-    Vector2 myposition;
+    Vector2 targetPosition;
 
     // Use this for initialization
     void Start()
     {
-        myposition = transform.position;
+        targetPosition = transform.position;
     }
 
     // Update is called once per frame
     void Update()
     {
-        transform.position = Vector2.MoveTowards(transform.position, myposition, 15 * Time.deltaTime);
+        transform.position = Vector2.MoveTowards(transform.position, targetPosition, 15 * Time.deltaTime);
 
         if (Input.touchCount > 0)
         {
@@ -26,7 +26,7 @@ public class GoalKeeperMovement : MonoBehaviour
             // Uses the mouse position as the touch point; on touch devices it follows the first
             // touch.
             touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            myposition = touchPosition;
+            targetPosition = touchPosition;
         }
     }
 }

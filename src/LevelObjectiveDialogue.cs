@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 
 public class LevelObjectiveDialogue : MonoBehaviour
 {
-    private Text text1;
+    private Text objectiveText;
     private AudioSource audioSource;
     public GameObject PlayBtn;
 
@@ -25,7 +25,7 @@ public class LevelObjectiveDialogue : MonoBehaviour
 
     public void PrintStoryDialogue()
     {
-        text1.text = string.Empty;
+        objectiveText.text = string.Empty;
     }
 
 
@@ -34,8 +34,8 @@ public class LevelObjectiveDialogue : MonoBehaviour
     void OnEnable()
     {
 
-        text1 = GetComponent<Text>();
-        text1.text = string.Empty;
+        objectiveText = GetComponent<Text>();
+        objectiveText.text = string.Empty;
         // This always starts with objective 0. audioSource is assigned afterwards but still in
         // time, because the first character waits 0.05 seconds.
         GetString(0, currentObjective);
@@ -44,18 +44,18 @@ public class LevelObjectiveDialogue : MonoBehaviour
 
     public void GetString(int strIndex, string[] toShowString)
     {
-        StartCoroutine(PrintText(toShowString[strIndex], text1));
+        StartCoroutine(PrintText(toShowString[strIndex], objectiveText));
     }
    
 
-    IEnumerator PrintText(string str, Text text1)
+    IEnumerator PrintText(string str, Text targetText)
     {
         for (int i = 0; i < str.Length; i++)
         {
             // Each character takes 0.05 seconds, so a 60-character line takes 3 seconds. PlayBtn
             // appears only after the last character.
             yield return new WaitForSeconds(0.05f);
-            text1.text += str[i];
+            targetText.text += str[i];
             audioSource.Play();
         }
         PlayBtn.SetActive(true);

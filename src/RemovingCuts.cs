@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class RemovingCuts : MonoBehaviour {
 	public GameObject Particles;
-	Color obj ;
+	Color cutColor ;
 	float  value ;
 	public GameObject HandRevious;
 	public GameObject HandNext;
@@ -16,7 +16,7 @@ public class RemovingCuts : MonoBehaviour {
 	void Start () {
 	
 		value = 1f;
-		obj = gameObject.GetComponent <Image>().color;
+		cutColor = gameObject.GetComponent <Image>().color;
 	}
 	
 	// Update is called once per frame
@@ -31,8 +31,8 @@ public class RemovingCuts : MonoBehaviour {
 
 		value = value - 0.2f;
 		Debug.Log("Removing value :" + value);
-		obj.a = value;
-		gameObject.GetComponent <Image>().color = obj;
+		cutColor.a = value;
+		gameObject.GetComponent <Image>().color = cutColor;
 		if (value < 0) {
 			value = 0;
 			Debug.Log("Next ");
@@ -46,12 +46,12 @@ public class RemovingCuts : MonoBehaviour {
 			ProgressBar.GetComponent<Image>().fillAmount += 0.3f;
 			// The object named 5 is the last cut; others enable the next cut's collider, keeping
 			// cuts in sequence.
-			if((transform.name)=="5"){
+			if(transform.name=="5"){
 					Debug.Log("Last Cut");
 					ProgressBar.transform.parent.gameObject.SetActive(false);
-					NextCut.gameObject.GetComponent<ToolController>().enabled = false;
-				NextCut.gameObject.GetComponent<UIDragObject>().enabled = false;
-				NextCut.gameObject.GetComponent<TweenPosition>().PlayForward();
+					NextCut.GetComponent<ToolController>().enabled = false;
+				NextCut.GetComponent<UIDragObject>().enabled = false;
+				NextCut.GetComponent<TweenPosition>().PlayForward();
 
 				Game_Manager.Instance.CheckXray = true;
 

@@ -125,24 +125,24 @@ public class ScholarShip : MonoBehaviour {
 	public int GenerateSalary()
 	{
 
-		int Paisy = Random.Range (400, 800);
+		int salary = Random.Range (400, 800);
 
 		bool TryAgain = true;
 		while(TryAgain)
 		{
 			TryAgain = false;
-			if( Paisy % 5 == 0 )
+			if( salary % 5 == 0 )
 			{
 				TryAgain = false;
 			}
 			else{
-				Paisy = Random.Range (400, 800);
+				salary = Random.Range (400, 800);
 				TryAgain = true;
 			}
 		}
 		
 
-		return Paisy;
+		return salary;
 	}
 
 

@@ -56,17 +56,17 @@ public class SetMoney : MonoBehaviour {
 		int Fifty = Total / 50;
 		Debug.Log ("Fifties : " + Fifty);
 		Total = Total - 50 * Fifty;
-		GameObject Temp ;
+		GameObject note ;
 		for(int i = 0 ; i < Fifty ; i ++)
 		{
 
-			Temp = Instantiate (fifty) as GameObject;
+			note = Instantiate (fifty) as GameObject;
 			// Each clone takes the template's parent, scale and position, so all notes of one
 			// value stack on their template.
-			Temp.transform.SetParent (fifty.transform.parent);
-			Temp.GetComponent<RectTransform> ().localScale = fifty.GetComponent<RectTransform> ().localScale;
-			Temp.GetComponent<RectTransform> ().localPosition = fifty.GetComponent<RectTransform> ().localPosition;
-			Temp.SetActive (true);
+			note.transform.SetParent (fifty.transform.parent);
+			note.GetComponent<RectTransform> ().localScale = fifty.GetComponent<RectTransform> ().localScale;
+			note.GetComponent<RectTransform> ().localPosition = fifty.GetComponent<RectTransform> ().localPosition;
+			note.SetActive (true);
 		}
 
 		if (Total > 0) {
@@ -75,11 +75,11 @@ public class SetMoney : MonoBehaviour {
 			Total = Total - 20 * Twenty;
 			for (int i = 0; i < Twenty; i++) {
 	
-				Temp = Instantiate (twnty) as GameObject;
-				Temp.transform.SetParent (twnty.transform.parent);
-				Temp.GetComponent<RectTransform> ().localScale = twnty.GetComponent<RectTransform> ().localScale;
-				Temp.GetComponent<RectTransform> ().localPosition = twnty.GetComponent<RectTransform> ().localPosition;
-				Temp.SetActive (true);
+				note = Instantiate (twnty) as GameObject;
+				note.transform.SetParent (twnty.transform.parent);
+				note.GetComponent<RectTransform> ().localScale = twnty.GetComponent<RectTransform> ().localScale;
+				note.GetComponent<RectTransform> ().localPosition = twnty.GetComponent<RectTransform> ().localPosition;
+				note.SetActive (true);
 			}
 			// Each smaller value is handled only if something is left over.
 			if (Total > 0) {
@@ -89,13 +89,13 @@ public class SetMoney : MonoBehaviour {
 
 				for (int i = 0; i < TenTotal; i++) {
 		
-					Temp = Instantiate (ten) as GameObject;
-					Temp.transform.SetParent (ten.transform.parent);
+					note = Instantiate (ten) as GameObject;
+					note.transform.SetParent (ten.transform.parent);
 
-					Temp.GetComponent<RectTransform> ().localScale = ten.GetComponent<RectTransform> ().localScale;
-					Temp.GetComponent<RectTransform> ().localPosition = ten.GetComponent<RectTransform> ().localPosition;
+					note.GetComponent<RectTransform> ().localScale = ten.GetComponent<RectTransform> ().localScale;
+					note.GetComponent<RectTransform> ().localPosition = ten.GetComponent<RectTransform> ().localPosition;
 
-					Temp.SetActive (true);
+					note.SetActive (true);
 				}
 				if (Total > 0) {
 					int FiveTotal = Total / 5;
@@ -103,12 +103,12 @@ public class SetMoney : MonoBehaviour {
 					Total = Total - 5 * FiveTotal;
 					for (int i = 0; i < FiveTotal; i++) {
 			
-						Temp = Instantiate (five) as GameObject;
-						Temp.transform.SetParent (five.transform.parent);
-						Temp.GetComponent<RectTransform> ().localScale = five.GetComponent<RectTransform> ().localScale;
-						Temp.GetComponent<RectTransform> ().localPosition = five.GetComponent<RectTransform> ().localPosition;
+						note = Instantiate (five) as GameObject;
+						note.transform.SetParent (five.transform.parent);
+						note.GetComponent<RectTransform> ().localScale = five.GetComponent<RectTransform> ().localScale;
+						note.GetComponent<RectTransform> ().localPosition = five.GetComponent<RectTransform> ().localPosition;
 
-						Temp.SetActive (true);
+						note.SetActive (true);
 					}
 
 					if (Total > 0) {
@@ -117,20 +117,20 @@ public class SetMoney : MonoBehaviour {
 						Total = Total - 2 * TwoTotal;
 						for (int i = 0; i < TwoTotal; i++) {
 				
-							Temp = Instantiate (two) as GameObject;
-							Temp.transform.SetParent (two.transform.parent);
-							Temp.GetComponent<RectTransform> ().localScale = two.GetComponent<RectTransform> ().localScale;
-							Temp.GetComponent<RectTransform> ().localPosition = two.GetComponent<RectTransform> ().localPosition;
-							Temp.SetActive (true);
+							note = Instantiate (two) as GameObject;
+							note.transform.SetParent (two.transform.parent);
+							note.GetComponent<RectTransform> ().localScale = two.GetComponent<RectTransform> ().localScale;
+							note.GetComponent<RectTransform> ().localPosition = two.GetComponent<RectTransform> ().localPosition;
+							note.SetActive (true);
 						}
 
 						// After the twos, at most 1 is left, so a single one-note is enough.
 						if (Total > 0) {
-							Temp = Instantiate (one) as GameObject;
-							Temp.transform.SetParent (one.transform.parent);
-							Temp.GetComponent<RectTransform> ().localScale = one.GetComponent<RectTransform> ().localScale;
-							Temp.GetComponent<RectTransform> ().localPosition = one.GetComponent<RectTransform> ().localPosition;
-							Temp.SetActive (true);
+							note = Instantiate (one) as GameObject;
+							note.transform.SetParent (one.transform.parent);
+							note.GetComponent<RectTransform> ().localScale = one.GetComponent<RectTransform> ().localScale;
+							note.GetComponent<RectTransform> ().localPosition = one.GetComponent<RectTransform> ().localPosition;
+							note.SetActive (true);
 						}
 					} 
 				}

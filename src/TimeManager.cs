@@ -13,7 +13,7 @@ public class TimeManager : MonoBehaviour {
     public int time;
     public static TimeManager _instance;
     public bool stop;
-    int t;
+    int remainingTime;
     Text showText;
     IEnumerator timeRoutine;
     void Awake()
@@ -41,26 +41,26 @@ public class TimeManager : MonoBehaviour {
     /// The time is stored in shared fields, so a second call replaces the first call's text and
     /// remaining time.
     /// </summary>
-    public void StartTimeCourtine(int tag,UnityEngine.UI.Text s)
+    public void StartTimeCourtine(int seconds,UnityEngine.UI.Text timerText)
     {
-        t = tag;
-        showText = s;
+        remainingTime = seconds;
+        showText = timerText;
         stop = false;
         timeRoutine = TimeCoroutine();
         StartCoroutine(timeRoutine);
     }
     public IEnumerator TimeCoroutine()
     {
-        while (t > 0 && !stop)
+        while (remainingTime > 0 && !stop)
         {
           // Counts down before showing: a start of 30 shows 29 at once and reaches 0 after 29 more
           // seconds.
-          t--;
-            showText.text = t.ToString();
+          remainingTime--;
+            showText.text = remainingTime.ToString();
             yield return new WaitForSeconds(1f);
         }
         // False when the loop exited because of stop, so a stopped timer never fails the level.
-        if (t <= 0)
+        if (remainingTime <= 0)
         {
             
             // The first scene name whose build index matches decides which handler gets the
