@@ -53,7 +53,7 @@ public class CollectMonez : MonoBehaviour
     }
     public void ClickonSlip(GameObject Slip)
     {
-        if(Slip.gameObject.name=="SlipToCustomer")
+        if(Slip.name=="SlipToCustomer")
         {
         }
     }

@@ -470,7 +470,7 @@ public class MainActivities : BaseMenu
         {
             CountSalary += 1;
         }
-        Destroy(Money.gameObject);
+        Destroy(Money);
         Debug.Log("Count Salary :" + CountSalary);
 
     }

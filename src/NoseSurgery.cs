@@ -813,7 +813,7 @@ public class NoseSurgery : BaseMenu
         Steps.transform.GetChild(0).gameObject.GetComponent<Text>().text = "Marker";
         // GameObject.Find only searches active objects, so this object has to be active when the
         // coroutine runs.
-        GameObject.Find("4_ScissorForRemovingCuts").gameObject.SetActive(false);
+        GameObject.Find("4_ScissorForRemovingCuts").SetActive(false);
         StartCoroutine(EyeBlinkOn());
 
     }

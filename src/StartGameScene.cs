@@ -57,7 +57,7 @@ public class StartGameScene : BaseMenu {
 	
 	public void OxygenFadeOut() {
 		CancelInvoke ("OxygenFadeOut"); //stop the existing same invoke first
-		oxygen.GetComponent<Image>().CrossFadeAlpha(0.0f,0.5f,true);; //fade the oxygen out
+		oxygen.GetComponent<Image>().CrossFadeAlpha(0.0f,0.5f,true); //fade the oxygen out
 		Invoke ("OxygenFadeIn", 1f); // wait for 1 second
 	}
 	#endregion

@@ -61,7 +61,7 @@ public class UIDragObject : MonoBehaviour
             mPressed = false;
             // On release the object snaps to the position captured at press, so a drag never
             // leaves it moved.
-            mValidPos = target.transform.position = mTargetPos = mValidPos;
+            mValidPos = target.position = mTargetPos = mValidPos;
         }
     }
 
